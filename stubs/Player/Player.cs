@@ -1,0 +1,136 @@
+// The Unity player stand-in: loads the scene's root objects, runs frames and takes the commands
+// that DESIGN.md lists (tap, type, key, wait, show, quit) from standard input.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public static class Player
+{
+    public static int Main()
+    {
+        LoadScene();
+        try
+        {
+            EngineLoop.RunFrame();
+            Console.Write(Show(null));
+            for (string line; (line = Console.ReadLine()) != null;)
+                if (!Execute(line)) break;
+        }
+        catch (QuitException quit) { return quit.code; }
+        return 0;
+    }
+
+    // The scene's root objects: the ad objects, then the canvas with the game's root and pop_coupon.
+    public static void LoadScene()
+    {
+        SceneManager.sceneLoader = LoadScene;
+        UnityEngine.Random.InitState();
+        Root("MyUnityADS", go => go.AddComponent<MyUnityADS>());
+        Root("MyTapjoy", go => go.AddComponent<MyTapjoy>());
+        Root("MyAudienceNetwork", go => go.AddComponent<MyAudienceNetwork>());
+        Root("MyAdcolony", go => go.AddComponent<MyAdcolony>());
+        Root("MyTnk", go => go.AddComponent<MyTnk>());
+        Root("Canvas", go =>
+        {
+            go.AddComponent<RootInit>();
+            go.AddComponent<CanvasScaler>();
+            go.AddComponent<MyCanvas>();
+            go.AddComponent<ReloadSceneOnKeyDown>();
+            var coupon = go.transform.Find("pop_coupon").gameObject;
+            coupon.AddComponent<pop_coupon>();
+            coupon.SetActive(true);
+        });
+    }
+
+    // Components are added while the object is hidden, then it is shown: Awake runs once all are there.
+    static void Root(string name, Action<GameObject> build)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        build(go);
+        go.SetActive(true);
+    }
+
+    // Runs one command line; false once the player should stop.
+    public static bool Execute(string line)
+    {
+        string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return true;
+        try
+        {
+            switch (words[0])
+            {
+                case "tap": Tap(words[1], words[2].Split(' ')[0], words[2].Contains(' ') ? words[2].Substring(words[2].IndexOf(' ') + 1) : null); break;
+                case "type": At(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : ""; break;
+                case "key": Input.Press(Enum.Parse<KeyCode>(words[1], true)); EngineLoop.RunFrame(); break;
+                case "wait": EngineLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); break;
+                case "show": Console.Write(Show(words.Length > 1 ? words[1] : null)); break;
+                case "quit": return false;
+                default: Console.WriteLine("unknown command: " + words[0]); break;
+            }
+        }
+        catch (QuitException) { throw; }
+        catch (Exception e) when (!(e is QuitException))
+        {
+            Console.WriteLine("error: " + e.Message);
+            Debug.LogError(e);
+        }
+        return true;
+    }
+
+    // What a button does: the public method on the component that has it, then one frame.
+    public static void Tap(string path, string method, string arg = null)
+    {
+        GameObject go = At(path);
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+            if (m == null) continue;
+            object[] args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
+            try { m.Invoke(m.IsStatic ? null : c, args); }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+            EngineLoop.RunFrame();
+            return;
+        }
+        throw new MissingMethodException($"no component of {path} has {method}");
+    }
+
+    static object Convert(string arg, Type type) =>
+        type.IsEnum ? Enum.Parse(type, arg, true) : System.Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture);
+
+    // The object at a path of names from a root: Canvas/page_intro.
+    public static GameObject At(string path)
+    {
+        string[] names = path.Split('/');
+        Transform t = SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(r => r.name == names[0])?.transform;
+        foreach (string name in names.Skip(1))
+            t = t == null ? null : t.Cast<Transform>().FirstOrDefault(c => c.name == name);
+        if (t == null) throw new ArgumentException("no object " + path);
+        return t.gameObject;
+    }
+
+    // PATH (default: every root) and the active objects under it, indented, each Text's text after its name.
+    public static string Show(string path)
+    {
+        var sb = new StringBuilder();
+        foreach (var go in path == null ? SceneManager.GetActiveScene().GetRootGameObjects().Where(r => r.activeSelf).ToArray() : new[] { At(path) })
+            Print(go.transform, 0, sb);
+        return sb.ToString();
+    }
+
+    static void Print(Transform t, int depth, StringBuilder sb)
+    {
+        sb.Append(' ', depth * 2).Append(t.name);
+        foreach (var c in t.gameObject.GetComponents<Component>())
+            if (c is Text text) sb.Append(": ").Append(text.text.Replace("\n", "\\n"));
+        sb.AppendLine();
+        foreach (Transform child in t)
+            if (child.gameObject.activeSelf) Print(child, depth + 1, sb);
+    }
+}
