@@ -1,0 +1,53 @@
+// Test helper: starts the game as the Player does (its scene loader) in a fresh state, and drives
+// it with the Player's commands.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+    static readonly string[] serviceNamespaces = { "TapjoyUnity", "AdColony", "AudienceNetwork", "TnkAd", "FairBid",
+        "UnityEngine.Monetization", "UnityEngine.Advertisements", "UnityEngine.Purchasing" };
+
+    // A new launch: an empty save (unless one is given), the game's statics as at process start,
+    // the seed, then the Player's scene and its first frame. GAME_SERVER points nowhere unless given.
+    public static void Start(int seed = 1, string server = "http://127.0.0.1:9", string save = null)
+    {
+        string prefs = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
+        File.Delete(prefs);
+        if (save != null) File.WriteAllText(prefs, save);
+        Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", prefs);
+        Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", seed.ToString());
+        Environment.SetEnvironmentVariable("GAME_SERVER", server);
+        foreach (var root in SceneManager.GetActiveScene().GetRootGameObjects()) UnityEngine.Object.Destroy(root);
+        foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes()
+                     .Where(t => serviceNamespaces.Contains(t.Namespace))))
+            if (!t.IsGenericTypeDefinition && !t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly))
+                t.TypeInitializer?.Invoke(null, null);
+        Player.LoadScene();
+        EngineLoop.RunFrame();
+    }
+
+    public static void Tap(string path, string method, object arg = null) => Player.Tap(path, method, arg?.ToString());
+    public static void Wait(float seconds) => EngineLoop.Run(seconds);
+    public static GameObject At(string path) => Player.At(path);
+    public static bool Shown(string path) => Player.At(path).activeInHierarchy;
+    public static string Text(string path) => Player.At(path).GetComponent<UnityEngine.UI.Text>().text;
+    public static string Show(string path = null) => Player.Show(path);
+
+    // What the game printed to standard output while the action ran.
+    public static string Output(Action action)
+    {
+        var old = Console.Out;
+        var sw = new StringWriter();
+        Console.SetOut(sw);
+        try { action(); } finally { Console.SetOut(old); }
+        return sw.ToString();
+    }
+}
