@@ -90,7 +90,7 @@ public class MyTapjoy : MonoBehaviour
 
     /// <summary>
     /// Handlers are added only when not yet connected, so a second instance created after
-    /// connecting registers none of them.
+    /// connecting registers none of them; it makes its placements at once (after a scene reload).
     /// </summary>
     void Awake()
     {
@@ -112,6 +112,7 @@ public class MyTapjoy : MonoBehaviour
 
             Tapjoy.GetCurrencyBalance();
         }
+        else { HandleConnectSuccess(); }
 
     }
     void OnEnable()

@@ -6,7 +6,7 @@ using UnityEngine;
 
 /// <summary>
 /// Stores "CHECKSUM:value" under the key, CHECKSUM being the hex HMAC-SHA256 of key and value keyed by all
-/// of <see cref="keys"/>. An entry whose checksum fails (edited by hand, or written with other keys) reads as missing.
+/// of <see cref="keys"/>. An entry whose checksum fails (edited by hand, or written with other keys) reads as "".
 /// </summary>
 public class EncryptedPlayerPrefs
 {
@@ -18,7 +18,8 @@ public class EncryptedPlayerPrefs
         PlayerPrefs.SetString(key, Checksum(key, value) + ":" + value);
     }
 
-    public static bool HasKey(string key) => Read(key) != null;
+    /// <summary>Whether the key is stored, as in the plugin: a value whose checksum fails still has its key.</summary>
+    public static bool HasKey(string key) => PlayerPrefs.HasKey(key);
 
     /// <summary>The stored value, or "" when it is missing or fails its checksum.</summary>
     public static string GetString(string key) => Read(key) ?? "";

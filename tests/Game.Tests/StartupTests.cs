@@ -1,0 +1,205 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class StartupTests : IDisposable
+{
+    internal static string Prefs => Environment.GetEnvironmentVariable("PLAYERPREFS_PATH");
+
+    // What the game printed and logged (Debug.Log writes to standard error) while the action ran.
+    internal static string Logged(Action action)
+    {
+        var old = Console.Error;
+        var err = new StringWriter();
+        Console.SetError(err);
+        try { return Play.Output(action) + err; } finally { Console.SetError(old); }
+    }
+
+    // Runs the action on a device set to that language.
+    static void InLanguage(string culture, Action action)
+    {
+        var old = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentUICulture = new CultureInfo(culture);
+        try { action(); } finally { CultureInfo.CurrentUICulture = old; }
+    }
+
+    // Play.Start means to set the game's statics as at process start, but on .NET 10 invoking a type
+    // initializer by reflection does not run it again, so statics leak from test to test. This runs
+    // the same initializers' code through a function pointer, before each start and after each test.
+    internal static void ResetStatics()
+    {
+        var dm = new DynamicMethod("cctor", null, new[] { typeof(IntPtr) }, typeof(StartupTests).Module, true);
+        var il = dm.GetILGenerator();
+        il.Emit(OpCodes.Ldarg_0);
+        il.EmitCalli(OpCodes.Calli, CallingConventions.Standard, null, null, null);
+        il.Emit(OpCodes.Ret);
+        var call = dm.CreateDelegate<Action<IntPtr>>();
+        foreach (var t in typeof(RootInit).Assembly.GetTypes())
+            if (t.TypeInitializer != null && !t.IsGenericTypeDefinition && !t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly))
+                call(t.TypeInitializer.MethodHandle.GetFunctionPointer());
+    }
+    internal static void Start(int seed = 1, string save = null) { ResetStatics(); Play.Start(seed, save: save); }
+    public void Dispose() => ResetStatics();
+
+    static void Key(KeyCode key) { Input.Press(key); EngineLoop.RunFrame(); }
+
+    [Fact]
+    public void StartUpWithoutAServerMakesTheGiftIdOnceAndShowsTheIntro()
+    {
+        Start();
+        Assert.Matches("^[A-Z]{21}$", DEF.GIFX_BOX_ID);
+        Assert.Equal(-1, DEF.ITEM_HELMET_BAG[0]);
+        Assert.True(Play.Shown("Canvas/page_intro"));
+        Play.Wait(0.3f);
+        Assert.False(Play.Shown("Canvas/pop_network"));
+        string id = DEF.GIFX_BOX_ID;
+        Start(seed: 2, save: File.ReadAllText(Prefs));
+        Assert.Equal(id, DEF.GIFX_BOX_ID);
+    }
+
+    [Theory]
+    [InlineData("en-US", "title_en", "title_kr")]
+    [InlineData("ko-KR", "title_kr", "title_en")]
+    public void IntroShowsTheTitleByLanguageFadesThePromptAndOpensTheInfoPage(string culture, string shown, string hidden) => InLanguage(culture, () =>
+    {
+        Start();
+        Assert.True(Play.Shown("Canvas/page_intro/" + shown));
+        Assert.False(Play.Shown("Canvas/page_intro/" + hidden));
+        var touch = Play.At("Canvas/page_intro/text_touch").GetComponent<Text>();
+        float alpha = touch.color.a;
+        Play.Wait(0.5f);
+        Assert.True(touch.color.a < alpha);
+        Play.Tap("Canvas/page_intro", "OnClick");
+        Assert.True(Play.Shown("Canvas/page_infomation"));
+        Assert.False(Play.Shown("Canvas/page_intro"));
+    });
+
+    [Fact]
+    public void BackKeyShowsGameOffMarketOpensAndExitSavesThenQuits()
+    {
+        Start();
+        Key(KeyCode.Escape);
+        Assert.True(Play.Shown("Canvas/pop_gameoff"));
+        Assert.Contains("open url: market://details?id=com.jalrato.excalibur", Play.Output(() => Play.Tap("Canvas", "OnClick_Upgrade")));
+        DEF.gGOLD = new ScottGarland.BigInteger(12345);
+        Assert.Equal(1, Assert.Throws<QuitException>(() => Play.Tap("Canvas", "OnClick_Exit")).code);
+        Start(save: File.ReadAllText(Prefs));
+        Assert.Equal("12345", DEF.GOLD.ToString());
+    }
+
+    [Fact]
+    public void RKeyReloadsTheSceneAndTheGameRunsAgain()
+    {
+        Start();
+        Play.Tap("Canvas/page_intro", "OnClick");
+        var canvas = Play.At("Canvas");
+        Key(KeyCode.R);
+        Assert.True(canvas == null);
+        Assert.True(Play.Shown("Canvas/page_intro"));
+        Play.Tap("Canvas/page_intro", "OnClick");
+        Assert.True(Play.Shown("Canvas/page_infomation"));
+        // Tapjoy stays connected across the reload; the new MyTapjoy still has its placements.
+        Assert.Contains("tapjoy: ShowContent(Offerwall)", Play.Output(() => { Play.Tap("MyTapjoy", "RequestOfferwall"); Play.Wait(0.1f); }));
+    }
+
+    [Fact]
+    public void AdsReachTheirServicesAndAFinishedVideoGrantsItsReward()
+    {
+        Start();
+        Play.Wait(0.1f);
+        page_game.gSkillSell = false;
+        string output = Play.Output(() =>
+        {
+            Play.Tap("MyUnityADS", "ShowRewardedAd", MyUnityADS.FROM.SKILL_SELL);
+            Play.Tap("MyTapjoy", "RequestRewardVideo");
+            Play.Tap("MyTnk", "OnClick_Offerwall");
+            Play.Tap("MyAdcolony", "RequestInterstitialAd");
+            Play.Tap("MyAdcolony", "RequestInterstitialAd");
+            Play.Tap("MyAudienceNetwork", "LoadInterstitial");
+            Play.Wait(0.1f);
+        });
+        Assert.True(page_game.gSkillSell);
+        foreach (string line in new[] { "fairbid: Show(Rewarded, FAIRBID_REWARDED_ID)", "tapjoy: TrackEvent(VIDEO_FYBER, SKILL_SELL, 0)",
+                     "tapjoy: ShowContent(RewardVideo)", "tnk: showAdList(", "adcolony: ShowAd(", "audience network: InterstitialAd.Show(" })
+            Assert.Contains(line, output);
+    }
+
+    [Theory]
+    [InlineData(0, 1)]
+    [InlineData(1, 0)]
+    public void EveryTenthReturnFromAGameShowsAnInterstitialAndNoAdsOnceSomethingWasBought(int purchased, int interstitials)
+    {
+        Start();
+        DEF.PURCHASED_MONEY = purchased;
+        string log = Logged(() => { for (int i = 0; i < 19; i++) Play.Tap("Canvas", "MovePageInfo", true); });
+        Assert.Equal(interstitials, Regex.Matches(log, @"fairbid: Show\(Interstitial").Count);
+        Assert.Equal(purchased == 0, log.Contains("ShowBanner"));
+    }
+
+    [Fact]
+    public void PagesPlayTheirMusicAndButtonsTheirEffects()
+    {
+        Start();
+        var source = MySound.GetInstance().GetComponent<AudioSource>();
+        Assert.Equal("bgm_intro", source.clip.name);
+        Assert.True(source.isPlaying);
+        Play.Tap("Canvas/page_intro", "OnClick");
+        Assert.Equal("bgm_infomation", source.clip.name);
+        Play.Tap("Canvas/page_infomation", "OnClick_SuccessRate");
+        Assert.Equal("touch", source.lastOneShot.name);
+    }
+
+    [Fact]
+    public void NothingSoundsWhileSoundIsSwitchedOff()
+    {
+        Start();
+        DEF.SETTING_SOUND = 1;
+        DEF.SAVE();
+        Start(save: File.ReadAllText(Prefs));
+        var source = MySound.GetInstance().GetComponent<AudioSource>();
+        Play.Tap("Canvas/page_intro", "OnClick");
+        Play.Tap("Canvas/page_infomation", "OnClick_SuccessRate");
+        Assert.False(source.isPlaying);
+        Assert.Null(source.lastOneShot);
+    }
+
+    [Theory]
+    [InlineData("en-US", "OK", "MAKE COIN")]
+    [InlineData("ko-KR", "확인", "공격력")]
+    public void LabelsReadTheDeviceLanguage(string culture, string ok, string abilityTitle) => InLanguage(culture, () =>
+    {
+        Start();
+        var label = new GameObject("label");
+        label.SetActive(false);
+        label.AddComponent<DEF_Language_realtime>().m_Tag = DEF_Language.REALTIME.WORD_OK;
+        label.SetActive(true);
+        Assert.Equal(ok, label.GetComponent<Text>().text);
+        Play.Tap("Canvas/page_intro", "OnClick");
+        Assert.Equal(abilityTitle, Play.Text("Canvas/page_infomation/pop/upgrade_list/cashknight/title"));
+    });
+
+    [Fact]
+    public void CanvasScalerLeansTowardWidth()
+    {
+        Start();
+        Assert.Equal(0.337f, Play.At("Canvas").GetComponent<CanvasScaler>().matchWidthOrHeight);
+    }
+
+    [Fact]
+    public void AndroidCallsReachTheActivityAndTheVersionMessageIsKept()
+    {
+        Start();
+        Assert.Contains("android: ShareBox(x)", Play.Output(() => MyAndroidPlugin.GetInstance().CallJavaFunc("ShareBox", "x")));
+        // What UnitySendMessage("MyAndroidPlugin", "GetAndroidVersion", "13") from Java does.
+        var plugin = GameObject.Find("MyAndroidPlugin").GetComponent<MyAndroidPlugin>();
+        typeof(MyAndroidPlugin).GetMethod("GetAndroidVersion", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plugin, new object[] { "13" });
+        Assert.Equal("13", MyDeviceInfo.ANDROID_VERSION);
+    }
+}
