@@ -41,7 +41,8 @@ public class StartupTests : IDisposable
         il.EmitCalli(OpCodes.Calli, CallingConventions.Standard, null, null, null);
         il.Emit(OpCodes.Ret);
         var call = dm.CreateDelegate<Action<IntPtr>>();
-        foreach (var t in typeof(RootInit).Assembly.GetTypes())
+        string[] services = { "TapjoyUnity", "AdColony", "AudienceNetwork", "TnkAd", "FairBid", "UnityEngine.Monetization", "UnityEngine.Advertisements", "UnityEngine.Purchasing" };
+        foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes().Where(t => services.Contains(t.Namespace))))
             if (t.TypeInitializer != null && !t.IsGenericTypeDefinition && !t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly))
                 call(t.TypeInitializer.MethodHandle.GetFunctionPointer());
     }
