@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -26,12 +27,25 @@ public static class Play
         Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", seed.ToString());
         Environment.SetEnvironmentVariable("GAME_SERVER", server);
         foreach (var root in SceneManager.GetActiveScene().GetRootGameObjects()) UnityEngine.Object.Destroy(root);
-        foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes()
-                     .Where(t => serviceNamespaces.Contains(t.Namespace))))
-            if (!t.IsGenericTypeDefinition && !t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly))
-                t.TypeInitializer?.Invoke(null, null);
+        ResetStatics();
         Player.LoadScene();
         EngineLoop.RunFrame();
+    }
+
+    // Runs each static initializer of the game and of the service stand-ins again (through its
+    // function pointer: reflection runs an initializer once only), as a new process would have them.
+    public static void ResetStatics()
+    {
+        var dm = new DynamicMethod("cctor", null, new[] { typeof(IntPtr) }, typeof(Play).Module, true);
+        var il = dm.GetILGenerator();
+        il.Emit(OpCodes.Ldarg_0);
+        il.EmitCalli(OpCodes.Calli, CallingConventions.Standard, null, null, null);
+        il.Emit(OpCodes.Ret);
+        var call = dm.CreateDelegate<Action<IntPtr>>();
+        foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes()
+                     .Where(t => serviceNamespaces.Contains(t.Namespace))))
+            if (t.TypeInitializer != null && !t.IsGenericTypeDefinition && !t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly))
+                call(t.TypeInitializer.MethodHandle.GetFunctionPointer());
     }
 
     public static void Tap(string path, string method, object arg = null) => Player.Tap(path, method, arg?.ToString());

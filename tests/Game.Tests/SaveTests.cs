@@ -4,7 +4,7 @@ using Xunit;
 
 public class SaveTests : System.IDisposable
 {
-    public void Dispose() => StartupTests.ResetStatics();
+    public void Dispose() => Play.ResetStatics();
 
     [Fact]
     public void SaveThenLoadGivesTheFieldsBack()

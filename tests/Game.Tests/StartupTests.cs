@@ -33,21 +33,8 @@ public class StartupTests : IDisposable
     // Play.Start means to set the game's statics as at process start, but on .NET 10 invoking a type
     // initializer by reflection does not run it again, so statics leak from test to test. This runs
     // the same initializers' code through a function pointer, before each start and after each test.
-    internal static void ResetStatics()
-    {
-        var dm = new DynamicMethod("cctor", null, new[] { typeof(IntPtr) }, typeof(StartupTests).Module, true);
-        var il = dm.GetILGenerator();
-        il.Emit(OpCodes.Ldarg_0);
-        il.EmitCalli(OpCodes.Calli, CallingConventions.Standard, null, null, null);
-        il.Emit(OpCodes.Ret);
-        var call = dm.CreateDelegate<Action<IntPtr>>();
-        string[] services = { "TapjoyUnity", "AdColony", "AudienceNetwork", "TnkAd", "FairBid", "UnityEngine.Monetization", "UnityEngine.Advertisements", "UnityEngine.Purchasing" };
-        foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes().Where(t => services.Contains(t.Namespace))))
-            if (t.TypeInitializer != null && !t.IsGenericTypeDefinition && !t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly))
-                call(t.TypeInitializer.MethodHandle.GetFunctionPointer());
-    }
-    internal static void Start(int seed = 1, string save = null) { ResetStatics(); Play.Start(seed, save: save); }
-    public void Dispose() => ResetStatics();
+    internal static void Start(int seed = 1, string save = null) => Play.Start(seed, save: save);
+    public void Dispose() => Play.ResetStatics();
 
     static void Key(KeyCode key) { Input.Press(key); EngineLoop.RunFrame(); }
 
