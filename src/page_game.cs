@@ -120,7 +120,6 @@ public class page_game : MonoBehaviour
 	{
 		// Open resets per-run state: gold tracking, the single retry, the level offset and all
 		// effects.
-		m_Coin = DEF.GOLD;
 		m_CoinShow = DEF.GOLD;
 		m_AlreadyRetry = false;
 		m_POPMotion.StartMotion();
@@ -550,6 +549,7 @@ public class page_game : MonoBehaviour
 		if ( m_POPResultSell.gameObject.activeSelf )
 		{
 			DEF.USE_GOLD(m_SellCoin);
+			DEF.USE_STONE(m_SellStone);
 
 			if ( DEF.BEST_SWORD < DEF_Balance.GET_START_LEVEL + m_GoCount )
 			{
@@ -609,6 +609,9 @@ public class page_game : MonoBehaviour
 		m_POPMotion = transform.Find("pop").GetComponent<Move>();
 		// 결과 창 
 		m_POPResult = transform.Find("pop").Find("pop_result").Find("pop").GetComponent<Move>();
+		// The result container stays shown; only its popup opens on a result.
+		m_POPResult.transform.parent.gameObject.SetActive(true);
+		m_POPResult.gameObject.SetActive(false);
 		m_POPResultSell = m_POPResult.transform.Find("pop_sell").GetComponent<Image>();
 		m_POPResultFail = m_POPResult.transform.Find("pop_fail").GetComponent<Image>();
 		m_POPResultContinue = m_POPResult.transform.Find("pop_continue").GetComponent<Image>();

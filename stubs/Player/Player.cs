@@ -65,7 +65,10 @@ public static class Player
         {
             switch (words[0])
             {
-                case "tap": Tap(words[1], words[2].Split(' ')[0], words[2].Contains(' ') ? words[2].Substring(words[2].IndexOf(' ') + 1) : null); break;
+                case "tap":
+                    // A name may hold spaces ("Scroll View"): the path is the shortest run of words that names an object.
+                    while (words[2].Contains(' ') && !Exists(words[1])) { int sp = words[2].IndexOf(' '); words[1] += " " + words[2].Substring(0, sp); words[2] = words[2].Substring(sp + 1); }
+                    Tap(words[1], words[2].Split(' ')[0], words[2].Contains(' ') ? words[2].Substring(words[2].IndexOf(' ') + 1) : null); break;
                 case "type": At(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : ""; break;
                 case "key": Input.Press(Enum.Parse<KeyCode>(words[1], true)); EngineLoop.RunFrame(); break;
                 case "wait": EngineLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); break;
@@ -103,6 +106,8 @@ public static class Player
 
     static object Convert(string arg, Type type) =>
         type.IsEnum ? Enum.Parse(type, arg, true) : System.Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture);
+
+    static bool Exists(string path) { try { At(path); return true; } catch (ArgumentException) { return false; } }
 
     // The object at a path of names from a root: Canvas/page_intro.
     public static GameObject At(string path)
