@@ -8,14 +8,24 @@ using UnityEngine;
 using Xunit;
 using Big = ScottGarland.BigInteger;
 
-public class EnhanceTests
+public class EnhanceTests : IDisposable
 {
     const string I = "Canvas/page_infomation", G = "Canvas/page_game", R = G + "/pop/pop_result/pop";
     const string Row0 = I + "/pop_mission/pop/Scroll View/Viewport/Content/icon_mission_sword(Clone)";
 
+    static void Info(int seed = 1)
+    {
+        Reset();
+        Play.Start(seed);
+        Play.Tap("Canvas/page_intro", "OnClick");
+    }
+
+    // Each test also leaves the statics fresh for the tests after it.
+    public void Dispose() => Reset();
+
     // Play.Start means to reset the statics by invoking each type initializer, but on .NET 10 that
     // Invoke does not run it again; calling the initializer from emitted code does.
-    static void Info(int seed = 1)
+    static void Reset()
     {
         foreach (var root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects()) UnityEngine.Object.Destroy(root);
         foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes().Where(t => Services.Contains(t.Namespace))))
@@ -27,8 +37,6 @@ public class EnhanceTests
                 il.Emit(OpCodes.Ret);
                 m.Invoke(null, null);
             }
-        Play.Start(seed);
-        Play.Tap("Canvas/page_intro", "OnClick");
     }
     static readonly string[] Services = { "TapjoyUnity", "AdColony", "AudienceNetwork", "TnkAd", "FairBid",
         "UnityEngine.Monetization", "UnityEngine.Advertisements", "UnityEngine.Purchasing" };
@@ -64,6 +72,7 @@ public class EnhanceTests
         Assert.Equal("100", Gold);
         Assert.Equal("4,000", Upg("success", "coin"));
         Assert.Equal("+0.2%", Upg("success", "title"));
+        Assert.Equal(2500, DEF.USE_TOTAL_CASH); // coins spent are reported as usegold
 
         Play.Tap(I, "OnClick_FailBonus");
         Assert.True(Play.Shown("Canvas/pop_alert"));
@@ -81,6 +90,7 @@ public class EnhanceTests
         DEF.UPGRADE_LEVEL[3] = 79;
         Play.Tap(I, "OnClick_StartLevel");
         Assert.Equal("200", Gems);
+        Assert.Equal(3000, DEF.USE_TOTAL_GOLD);
         Assert.Equal("LV.81", Upg("start", "title"));
         Assert.True(Play.Shown(I + "/pop/upgrade_list/start/pop/max"));
         Assert.False(Play.Shown(I + "/pop/upgrade_list/start/pop/coin"));
