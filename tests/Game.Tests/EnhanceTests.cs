@@ -15,31 +15,12 @@ public class EnhanceTests : IDisposable
 
     static void Info(int seed = 1)
     {
-        Reset();
         Play.Start(seed);
         Play.Tap("Canvas/page_intro", "OnClick");
     }
 
     // Each test also leaves the statics fresh for the tests after it.
-    public void Dispose() => Reset();
-
-    // Play.Start means to reset the statics by invoking each type initializer, but on .NET 10 that
-    // Invoke does not run it again; calling the initializer from emitted code does.
-    static void Reset()
-    {
-        foreach (var root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects()) UnityEngine.Object.Destroy(root);
-        foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes().Where(t => Services.Contains(t.Namespace))))
-            if (!t.IsGenericTypeDefinition && t.TypeInitializer != null && !t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly))
-            {
-                var m = new DynamicMethod("reset", null, null, t.Module, true);
-                var il = m.GetILGenerator();
-                il.Emit(OpCodes.Call, t.TypeInitializer);
-                il.Emit(OpCodes.Ret);
-                m.Invoke(null, null);
-            }
-    }
-    static readonly string[] Services = { "TapjoyUnity", "AdColony", "AudienceNetwork", "TnkAd", "FairBid",
-        "UnityEngine.Monetization", "UnityEngine.Advertisements", "UnityEngine.Purchasing" };
+    public void Dispose() => Play.ResetStatics();
 
     static string Gold => DEF.GOLD.ToString();
     static string Gems => DEF.JEWEL.ToString();
