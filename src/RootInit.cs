@@ -249,9 +249,9 @@ public class RootInit : MonoBehaviour
         _Form.AddField("usegold", DEF.USE_TOTAL_CASH.ToString());
 
 		WWW _Web = new WWW("https://api.game-server.example/sc_excalibur_userinfo", _Form);
-		// An empty error string means the request went through. On an error nothing is shown and
-		// only the network popup is closed.
-		if(DEF_NETWORK.CheckNeworkError(_Web).Length <= 0)
+		// Only a network error skips the reply (UPGRADE$ and BLOCK$ replies fail the "OK$" check
+		// but are read below). On an error nothing is shown and only the network popup is closed.
+		if(!DEF_NETWORK.CheckNeworkError(_Web).StartsWith("Network Error"))
 		{
 			string strData = _Web.text;
 			if(strData.StartsWith("OK$"))

@@ -203,6 +203,7 @@ public class page_infomation : MonoBehaviour
 
     public void OnClick_Cashknight()
     {
+        m_POPCashKnight.gameObject.SetActive(true);
         RefreshFocus((DEF_Balance.SORT.ATTACK));
     }
 

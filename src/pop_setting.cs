@@ -63,6 +63,7 @@ public class pop_setting : MonoBehaviour
         {
             MySound.GetInstance().StopBGM();
         }
+        DEF.SAVE();
         RefreshSettingSoundIcon();
 	}
 	

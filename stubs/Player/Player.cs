@@ -61,6 +61,11 @@ public static class Player
     {
         string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return true;
+        if (words.Length > 1 && words[1].StartsWith('"'))   // a PATH in quotes may hold spaces ("Scroll View")
+        {
+            string[] quoted = line.Trim().Substring(words[0].Length).Trim().Substring(1).Split('"', 2);
+            words = new[] { words[0], quoted[0], quoted.Length > 1 ? quoted[1].Trim() : "" }.Where(w => w.Length > 0).ToArray();
+        }
         try
         {
             switch (words[0])

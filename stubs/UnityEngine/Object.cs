@@ -35,6 +35,7 @@ namespace UnityEngine
             GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var map = new Dictionary<object, object>();
             GameObject clone = source.CloneTree(parent, map);
+            clone.name = source.name + "(Clone)";   // as Unity names a clone
             foreach (var pair in map)
                 if (pair.Key is MonoBehaviour) CopyFields(pair.Key, pair.Value, map);
             clone.AwakeTree();
