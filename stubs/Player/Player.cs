@@ -72,7 +72,7 @@ public static class Player
                 case "type": At(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : ""; break;
                 case "key": Input.Press(Enum.Parse<KeyCode>(words[1], true)); EngineLoop.RunFrame(); break;
                 case "wait": EngineLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); break;
-                case "show": Console.Write(Show(words.Length > 1 ? words[1] : null)); break;
+                case "show": Console.Write(Show(words.Length > 1 ? line.Trim().Substring(5).Trim() : null)); break;
                 case "quit": return false;
                 default: Console.WriteLine("unknown command: " + words[0]); break;
             }

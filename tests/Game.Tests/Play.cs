@@ -16,14 +16,16 @@ public static class Play
     static readonly string[] serviceNamespaces = { "TapjoyUnity", "AdColony", "AudienceNetwork", "TnkAd", "FairBid",
         "UnityEngine.Monetization", "UnityEngine.Advertisements", "UnityEngine.Purchasing" };
 
+    // The save file of this test run (one per process, so runs side by side keep apart).
+    public static readonly string Prefs = Path.Combine(Path.GetTempPath(), $"game-tests-prefs-{Environment.ProcessId}.txt");
+
     // A new launch: an empty save (unless one is given), the game's statics as at process start,
     // the seed, then the Player's scene and its first frame. GAME_SERVER points nowhere unless given.
     public static void Start(int seed = 1, string server = "http://127.0.0.1:9", string save = null)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
-        File.Delete(prefs);
-        if (save != null) File.WriteAllText(prefs, save);
-        Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", prefs);
+        File.Delete(Prefs);
+        if (save != null) File.WriteAllText(Prefs, save);
+        Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", Prefs);
         Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", seed.ToString());
         Environment.SetEnvironmentVariable("GAME_SERVER", server);
         foreach (var root in SceneManager.GetActiveScene().GetRootGameObjects()) UnityEngine.Object.Destroy(root);

@@ -16,7 +16,7 @@ public class SaveTests : System.IDisposable
         DEF.VIDEO_SKIP_JUMP = "VIDEO_SKIP";
         DEF.SAVE();
         // A new launch: DEF's statics as at process start, then RootInit.Awake's DEF.Init and DEF.LOAD.
-        StartupTests.Start(save: File.ReadAllText(StartupTests.Prefs));
+        StartupTests.Start(save: File.ReadAllText(Play.Prefs));
         Assert.Equal("123456789012345678901234567890", DEF.GOLD.ToString());
         Assert.Equal(42, DEF.ITEM_WING_BAG[499]);
         Assert.Equal(-1, DEF.ITEM_WING_BAG[498]);
@@ -30,7 +30,7 @@ public class SaveTests : System.IDisposable
         StartupTests.Start();
         DEF.gGOLD = new BigInteger(777);
         DEF.SAVE();
-        File.WriteAllText(StartupTests.Prefs, File.ReadAllText(StartupTests.Prefs).Replace("+777+", "+999999+"));
+        File.WriteAllText(Play.Prefs, File.ReadAllText(Play.Prefs).Replace("+777+", "+999999+"));
         DEF.gGOLD = new BigInteger(5);
         Assert.Contains("RESET SAVE FILE", StartupTests.Logged(DEF.LOAD));
         Assert.Equal("5", DEF.GOLD.ToString());

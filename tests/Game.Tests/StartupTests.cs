@@ -11,7 +11,6 @@ using Xunit;
 
 public class StartupTests : IDisposable
 {
-    internal static string Prefs => Environment.GetEnvironmentVariable("PLAYERPREFS_PATH");
 
     // What the game printed and logged (Debug.Log writes to standard error) while the action ran.
     internal static string Logged(Action action)
@@ -48,7 +47,7 @@ public class StartupTests : IDisposable
         Play.Wait(0.3f);
         Assert.False(Play.Shown("Canvas/pop_network"));
         string id = DEF.GIFX_BOX_ID;
-        Start(seed: 2, save: File.ReadAllText(Prefs));
+        Start(seed: 2, save: File.ReadAllText(Play.Prefs));
         Assert.Equal(id, DEF.GIFX_BOX_ID);
     }
 
@@ -78,7 +77,7 @@ public class StartupTests : IDisposable
         Assert.Contains("open url: market://details?id=com.jalrato.excalibur", Play.Output(() => Play.Tap("Canvas", "OnClick_Upgrade")));
         DEF.gGOLD = new ScottGarland.BigInteger(12345);
         Assert.Equal(1, Assert.Throws<QuitException>(() => Play.Tap("Canvas", "OnClick_Exit")).code);
-        Start(save: File.ReadAllText(Prefs));
+        Start(save: File.ReadAllText(Play.Prefs));
         Assert.Equal("12345", DEF.GOLD.ToString());
     }
 
@@ -150,7 +149,7 @@ public class StartupTests : IDisposable
         Start();
         DEF.SETTING_SOUND = 1;
         DEF.SAVE();
-        Start(save: File.ReadAllText(Prefs));
+        Start(save: File.ReadAllText(Play.Prefs));
         var source = MySound.GetInstance().GetComponent<AudioSource>();
         Play.Tap("Canvas/page_intro", "OnClick");
         Play.Tap("Canvas/page_infomation", "OnClick_SuccessRate");
