@@ -195,13 +195,7 @@ public class pop_ring_get : MonoBehaviour
             m_ButtonOK.gameObject.SetActive(true);
         }
 
-        // Gem draws skip ring 0 in the result grid, though it can still be rolled and counted.
         int nStart = 0;
-
-        if (m_UseJewel)
-        {
-            nStart = 1;
-        }
 
         for (int i = 0; i < m_Icon.Length; i++)
         {

@@ -44,6 +44,10 @@ public class CollectionShopTests
     static T Row<T>(string list, int i) where T : Component =>
         Play.At(list + "/Scroll View/Viewport/Content").transform.GetChild(i + 1).GetComponent<T>();
 
+    // The draw popup's result grid: the counts on the icons it shows.
+    static int Drawn(string pop) => Play.At(pop + "/pop/get_list").transform.Cast<Transform>()
+        .Where(t => t.gameObject.activeSelf).Sum(t => int.Parse(t.Find("back").Find("count").GetComponent<UnityEngine.UI.Text>().text));
+
     static void Click(System.Action a) { a(); EngineLoop.RunFrame(); }
 
     // The alert's text while it shows (it is made on first use).
@@ -70,6 +74,7 @@ public class CollectionShopTests
         Assert.Equal("Need more power stone.", Alert());
 
         Play.Tap(Emblem, "OnClick_GatchaRuby10");
+        Assert.Equal(10, Drawn(Emblem + "/pop_emble_get"));
         Play.Tap(Emblem, "OnClick_GatchaRuby100");
         Assert.Equal("0", DEF.JEWEL.ToString());
         Assert.Equal(130, DEF.gEMBLEM_COUNT.Sum());
@@ -124,6 +129,7 @@ public class CollectionShopTests
         Assert.Equal("VIDEO", Play.Text(Ring + "/button_free_x1/time"));
 
         Play.Tap(Ring, "OnClick_Gatcha_Jewel_x10");
+        Assert.Equal(10, Drawn(Ring + "/pop_ring_get"));
         Play.Tap(Ring + "/pop_ring_get", "OnClick_Again");
         Play.Tap(Ring, "OnClick_Gatcha_Jewel_x100");
         Assert.Equal("0", DEF.JEWEL.ToString());
