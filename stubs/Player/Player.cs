@@ -104,13 +104,19 @@ public static class Player
     static object Convert(string arg, Type type) =>
         type.IsEnum ? Enum.Parse(type, arg, true) : System.Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture);
 
-    // The object at a path of names from a root: Canvas/page_intro.
+    // The object at a path of names from a root: Canvas/page_intro. A command's words are split at
+    // spaces, so '_' may stand for a space in a name (Scroll_View), and name[i] is the i-th child of
+    // that name, from 0, in the order `show` lists them (copies of a template row share its name).
     public static GameObject At(string path)
     {
         string[] names = path.Split('/');
         Transform t = SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(r => r.name == names[0])?.transform;
         foreach (string name in names.Skip(1))
-            t = t == null ? null : t.Cast<Transform>().FirstOrDefault(c => c.name == name);
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(name, @"^(.*)\[(\d+)\]$");
+            string n = m.Success ? m.Groups[1].Value : name;
+            t = t?.Cast<Transform>().Where(c => c.name == n || c.name.Replace(' ', '_') == n).Skip(m.Success ? int.Parse(m.Groups[2].Value) : 0).FirstOrDefault();
+        }
         if (t == null) throw new ArgumentException("no object " + path);
         return t.gameObject;
     }
