@@ -7,17 +7,17 @@ using ScottGarland;
 using UnityEngine;
 using Xunit;
 
-public class CollectionShopTests
+public class CollectionShopTests : IDisposable
 {
     const string Field = "Canvas/page_field/";
     const string Emblem = Field + "pop_emblem";
     const string Ring = Field + "pop_ring";
     const string Shop = "Canvas/page_shop";
 
-    // Play.Start, with the game's statics truly as at process start: on this runtime
-    // TypeInitializer.Invoke (Play.Start's reset) does nothing for a type already initialised,
-    // while a call from IL runs its class constructor again.
-    static void Start(int seed = 1)
+    // The game's statics as at process start. Play.Start's reset (TypeInitializer.Invoke) does
+    // nothing on this runtime once a type is initialised; a call from IL runs the class constructor
+    // again. Done before each start and after each test, so no state leaks either way.
+    static void ResetStatics()
     {
         foreach (var t in typeof(RootInit).Assembly.GetTypes())
             if (t.TypeInitializer is { } cctor && !t.IsGenericTypeDefinition
@@ -29,6 +29,13 @@ public class CollectionShopTests
                 il.Emit(OpCodes.Ret);
                 dm.Invoke(null, null);
             }
+    }
+
+    public void Dispose() => ResetStatics();
+
+    static void Start(int seed = 1)
+    {
+        ResetStatics();
         Play.Start(seed);
     }
 
@@ -48,7 +55,7 @@ public class CollectionShopTests
     static int Drawn(string pop) => Play.At(pop + "/pop/get_list").transform.Cast<Transform>()
         .Where(t => t.gameObject.activeSelf).Sum(t => int.Parse(t.Find("back").Find("count").GetComponent<UnityEngine.UI.Text>().text));
 
-    static void Click(System.Action a) { a(); EngineLoop.RunFrame(); }
+    static void Click(Action a) { a(); EngineLoop.RunFrame(); }
 
     // The alert's text while it shows (it is made on first use).
     static string Alert()
@@ -56,6 +63,9 @@ public class CollectionShopTests
         try { return Play.Shown("Canvas/pop_alert") ? Play.Text("Canvas/pop_alert/pop/text") : null; }
         catch (ArgumentException) { return null; }
     }
+
+    // The device language's text of an alert.
+    static string Says(string alert) => DEF_Language.GetRealtime(Enum.Parse<DEF_Language.REALTIME>(alert));
 
     [Fact]
     public void EmblemsDrawnUpgradedEnhancedAndEquipped()
@@ -71,7 +81,7 @@ public class CollectionShopTests
         Assert.Equal(10, DEF.gEMBLEM_COUNT.Sum());
         Assert.Equal(0, DEF.gEMBLEM_COUNT[8] + DEF.gEMBLEM_COUNT[9]);
         Play.Tap(Emblem + "/pop_emble_get", "OnClick_Again");
-        Assert.Equal("Need more power stone.", Alert());
+        Assert.Equal(Says("ALERT_LESS_STONE"), Alert());
 
         Play.Tap(Emblem, "OnClick_GatchaRuby10");
         Assert.Equal(10, Drawn(Emblem + "/pop_emble_get"));
@@ -135,7 +145,7 @@ public class CollectionShopTests
         Assert.Equal("0", DEF.JEWEL.ToString());
         Assert.Equal(free + 130, DEF.gRING_COUNT.Sum());
         Play.Tap(Ring, "OnClick_Gatcha_Jewel_x10");
-        Assert.NotNull(Alert());
+        Assert.Equal(Says("ALERT_LESS_CASH"), Alert());
 
         DEF.gRING_COUNT[3] = 6;
         DEF.gGOLD = new BigInteger(5000);
@@ -178,7 +188,7 @@ public class CollectionShopTests
         Assert.Equal("0", DEF.JEWEL.ToString());
         Assert.Equal("11000", DEF.GOLD.ToString());
         Play.Tap(Shop, "OnClick_Buy_Coin");
-        Assert.Equal("Need more ruby.", Alert());
+        Assert.Equal(Says("ALERT_LESS_CASH"), Alert());
         Play.Tap(Shop, "OnClick_Close");
         Assert.False(Play.Shown(Shop));
     }
@@ -202,7 +212,7 @@ public class CollectionShopTests
         Play.Wait(0.1f);
         Assert.False(page_shop.gStartIAP);
         Assert.Equal(gems.ToString(), DEF.JEWEL.ToString());
-        Assert.Equal("SUCCCESS", Alert());
+        Assert.Equal(Says("ALERT_FINISH_PURCHASE"), Alert());
         const string Grid = Shop + "/pop/Scroll View/Viewport/grid/";
         Assert.Equal(offerStays, Play.Shown(Grid + (buy.EndsWith("Jump") ? "ruby_event_jump" : "ruby_event")));
     }
@@ -220,7 +230,7 @@ public class CollectionShopTests
         DEF.gJEWEL = new BigInteger(gems);
         Play.Tap(pop, "Open");
         Play.Tap(pop, draw);
-        Assert.Equal(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH), Alert());
+        Assert.Equal(Says("ALERT_LESS_CASH"), Alert());
         Assert.Equal(gems.ToString(), DEF.JEWEL.ToString());
         Assert.Equal(0, DEF.gEMBLEM_COUNT.Sum() + DEF.gRING_COUNT.Sum());
     }
@@ -234,7 +244,7 @@ public class CollectionShopTests
         Play.Tap("Canvas/page_field", "OnClick_WaffBoss");
         Play.Tap(pop, "Open");
         Assert.False(Play.Shown(pop));
-        Assert.Equal(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_OPEN), Alert());
+        Assert.Equal(Says("ALERT_WAIT_OPEN"), Alert());
     }
 
     // Tier chances 40/30/20/5/3/1/0.9/0.1 %, stone draws from tier 0, gem draws one tier up;
@@ -304,7 +314,7 @@ public class CollectionShopTests
         Click(Row<scroll_icon_emblem>(Emblem, 0).OnClick_Open_Update);
         Assert.Equal("SUCCESS : 10%", Play.Text(Up + "/pop_upgrade/button_awaken/percent"));
         Play.Tap(Up, "OnClick_Enchance");
-        Assert.Equal(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_STONE), Alert());
+        Assert.Equal(Says("ALERT_LESS_STONE"), Alert());
         Assert.Equal("1999", DEF.STONE.ToString());
         DEF.gStone = new BigInteger(2000);
         Play.Tap(Up, "OnClick_Enchance");
@@ -335,7 +345,7 @@ public class CollectionShopTests
         Click(Row<scroll_icon_ring>(Ring, 5).OnClick_Upgrade);
         Assert.Equal(1, DEF.gRING_PLUS[5]);
         Assert.Equal(gold.ToString(), DEF.GOLD.ToString());
-        Assert.Equal(alert == null ? null : DEF_Language.GetRealtime(Enum.Parse<DEF_Language.REALTIME>(alert)), Alert());
+        Assert.Equal(alert == null ? null : Says(alert), Alert());
     }
 
     [Theory]
