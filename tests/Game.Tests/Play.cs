@@ -30,7 +30,8 @@ public static class Play
         Environment.SetEnvironmentVariable("GAME_SERVER", server);
         foreach (var root in SceneManager.GetActiveScene().GetRootGameObjects()) UnityEngine.Object.Destroy(root);
         ResetStatics();
-        Player.LoadScene();
+        SceneManager.sceneLoader = Player.LoadScene;
+        SceneManager.LoadScene(0);
         EngineLoop.RunFrame();
     }
 
