@@ -412,6 +412,7 @@ public class page_field : MonoBehaviour {
          this.m_BossInfo.gameObject.SetActive(false);
          this.m_HeroInfo.gameObject.SetActive(false);
          this.m_RewardInfo.gameObject.SetActive(false);
+         this.m_IconGoldSaveBox.gameObject.SetActive(true);
       }
    }
 
@@ -962,10 +963,10 @@ public class page_field : MonoBehaviour {
          num += num * DEF_Ring.ABILITY_RING(DEF_Ring.RING.GOLD_PLUS, false) / 100;
       }
 
-      // Gold is only credited while the saved amount is below the box cap. Beyond that, kills
-      // still show their effects but add no gold.
+      // Gold piles in the save box only while the saved amount is below the box cap. Beyond
+      // that, kills still show their effects but add no gold.
       if (DEF.SAVE_GOLD < DEF_HERO.GOLD_BOX_MAX) {
-         DEF.USE_GOLD((BigInteger)num);
+         DEF.SAVE_GOLD += num;
       }
 
       if (nEffect) {
@@ -1212,11 +1213,13 @@ public class page_field : MonoBehaviour {
       }
    }
 
-   /// <summary>
-   /// Only increments a counter and shows no effect.
-   /// </summary>
    private void MakeEffectGetCoin() {
       this.m_MakeEffectGetCoinCount++;
+      for (int i = 0; i < this.m_EffectGetCoin.Length; i++) {
+         if (this.m_EffectGetCoin[i].Make(this.m_MakeEffectGetCoinCount, this.m_Monster.transform.localPosition)) {
+            break;
+         }
+      }
    }
 
    /// <summary>
