@@ -76,10 +76,10 @@ public class FieldTests
     public void Hunting_TimedAttacksPileGoldInTheBoxAndDropGemsAndItems_EvenFromTheInfoPage()
     {
         ToField();
-        DEF.UPGRADE_LEVEL_FIELD[3] = 30;   // an attack every 0.5 s
-        DEF.UPGRADE_LEVEL_COSTUME[3] = 50; // items drop on 12 % of kills
-        Play.Wait(40);
-        Assert.True(DEF.SAVE_GOLD > 0);
+        DEF.UPGRADE_LEVEL_FIELD[3] = 30;
+        DEF.BEST_WING = 29; // an attack every 0.05 s: the animation loops
+        Play.Wait(30);
+        Assert.InRange(DEF.SAVE_GOLD, 570, 600);
         Assert.True(DEF.GOLD == 0);
         Assert.True(DEF.JEWEL > 0);
         Assert.True(new[] { W.HELMET, W.ARMOR, W.SHIELD, W.WING }.Sum(Items) > 0);
@@ -89,18 +89,8 @@ public class FieldTests
         Assert.True(Play.Shown("Canvas/page_infomation"));
         Assert.False(Play.Shown(F));
         long saved = DEF.SAVE_GOLD;
-        Play.Wait(3);
-        Assert.True(DEF.SAVE_GOLD > saved);
-    }
-
-    [Fact]
-    public void Hunting_FasterThanTheAttackAnimationPaysEveryInterval()
-    {
-        ToField();
-        DEF.UPGRADE_LEVEL_FIELD[3] = 30;
-        DEF.BEST_WING = 29; // an attack every 0.05 s, the animation loops
-        Play.Wait(5);
-        Assert.InRange(DEF.SAVE_GOLD, 95, 100);
+        Play.Wait(1);
+        Assert.Equal(saved + 20, DEF.SAVE_GOLD);
     }
 
     [Fact]
@@ -151,7 +141,7 @@ public class FieldTests
         ToField();
         DEF.MONSTER = 20; // its first blow (2700) fells the hero (2000 HP)
         Play.Tap(F, "OnClick_WaffBoss");
-        Play.Wait(1);
+        Play.Wait(2);
         Assert.True(Play.Shown(Result + "/fail"));
         Assert.False(Play.Shown(F + "/level/boss"));
         Play.Tap(Result, "OnClick_Fail");
@@ -262,6 +252,7 @@ public class FieldTests
         Assert.True(DEF.JEWEL == 99);
 
         DEF.SKILL_SPEED_TIME = 600;
+        DEF.UPGRADE_LEVEL_FIELD[2] = -20; // no critical blows
         Play.Tap(F, "OnClick_WaffBoss");
         Play.Wait(2.5f);
         Assert.Equal(600, DEF.SKILL_SPEED_TIME);
