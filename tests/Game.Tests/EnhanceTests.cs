@@ -263,6 +263,8 @@ public class EnhanceTests : IDisposable
 
     static void Fresh()
     {
+        Play.Start();
+        DEF_Balance.gTempBigInteger = 0; // the shared scratch value, set by the sell price in a game
         Array.Clear(DEF.UPGRADE_LEVEL);
         Array.Clear(DEF.UPGRADE_LEVEL_FIELD);
         Array.Clear(DEF.UPGRADE_LEVEL_COSTUME);

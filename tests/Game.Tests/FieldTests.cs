@@ -17,37 +17,11 @@ public class FieldTests
     const string Result = F + "/pop_battle_result";
     const string Rate = F + "/pop_rate";
 
-    // Play.Start's reset of the statics (TypeInitializer.Invoke) does nothing on .NET 10 once a
-    // type is initialised, and a field with no initializer keeps its value; so each static is
-    // cleared and each type initializer called here first, then Play.Start.
-    static void Start()
-    {
-        string[] services = { "TapjoyUnity", "AdColony", "AudienceNetwork", "TnkAd", "FairBid",
-            "UnityEngine.Monetization", "UnityEngine.Advertisements", "UnityEngine.Purchasing" };
-        foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(UnityEngine.GameObject).Assembly
-                     .GetTypes().Where(t => services.Contains(t.Namespace))))
-        {
-            var fields = t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            if (t.IsGenericTypeDefinition || fields.Any(f => f.IsInitOnly)) continue;
-            foreach (var f in fields.Where(f => !f.IsLiteral))
-                f.SetValue(null, f.FieldType.IsValueType ? System.Activator.CreateInstance(f.FieldType) : null);
-            if (t.TypeInitializer != null)
-            {
-                var init = new DynamicMethod("init", null, null, t.Module, true);
-                var il = init.GetILGenerator();
-                il.Emit(OpCodes.Call, t.TypeInitializer);
-                il.Emit(OpCodes.Ret);
-                init.Invoke(null, null);
-            }
-        }
-        Play.Start();
-    }
-
     // A fresh launch, the intro, the field page (RootInit.MovePageField) and its first-visit info
     // closed, so the first monster is up.
     static void ToField()
     {
-        Start();
+        Play.Start();
         Play.Tap("Canvas/page_intro", "OnClick");
         Play.Tap("Canvas", "MovePageField");
         Assert.True(Play.Shown(F + "/pop_save_info"));
@@ -416,7 +390,7 @@ public class FieldTests
     public void HeroRules_BonusesCompound_SpeedStaysPositiveAtTheCaps(
         int sword, int armor, int wing, int attackLv, int hpLv, int speedLv, string attack, long hp, float speed)
     {
-        Start();
+        Play.Start();
         DEF.BEST_SWORD = sword; DEF.BEST_ARMOR = armor; DEF.BEST_WING = wing;
         DEF.UPGRADE_LEVEL_FIELD[0] = attackLv; DEF.UPGRADE_LEVEL_FIELD[4] = hpLv; DEF.UPGRADE_LEVEL_FIELD[3] = speedLv;
         Assert.Equal(attack, DEF_HERO.ATTACK.ToString());
@@ -441,7 +415,7 @@ public class FieldTests
     [InlineData(new[] { 28, 28 }, 28, 500, 29, new[] { 29, -1 })]             // a sure +3 is capped at 29
     public void WeaponRules_AssembleMergesPairs(int[] bag, int level, int jump3Lv, int result, int[] after)
     {
-        Start();
+        Play.Start();
         Give(W.SHIELD, bag);
         DEF.UPGRADE_LEVEL_COSTUME[2] = jump3Lv;
         Assert.Equal(result, DEF_WEAPON.ASSEMBLE(W.SHIELD, level));
@@ -451,7 +425,7 @@ public class FieldTests
     [Fact]
     public void WeaponRules_BagCapacityCountsAndBest()
     {
-        Start();
+        Play.Start();
         Assert.Equal(-1, DEF_WEAPON.EquipLevel(W.ARMOR));
         for (int i = 0; i < 50; i++) Assert.True(DEF_WEAPON.ACCQUIRE_ITEM(W.ARMOR, i % 3 == 0 ? 3 : 9 + i));
         Assert.False(DEF_WEAPON.ACCQUIRE_ITEM(W.ARMOR, 1)); // the bag is full

@@ -35,8 +35,8 @@ public static class Play
         EngineLoop.RunFrame();
     }
 
-    // Runs each static initializer of the game and of the service stand-ins again (through its
-    // function pointer: reflection runs an initializer once only), as a new process would have them.
+    // The statics of the game and of the service stand-ins as a new process has them: cleared, then
+    // each static initializer run again (through its function pointer: reflection runs one once only).
     public static void ResetStatics()
     {
         var dm = new DynamicMethod("cctor", null, new[] { typeof(IntPtr) }, typeof(Play).Module, true);
@@ -47,8 +47,13 @@ public static class Play
         var call = dm.CreateDelegate<Action<IntPtr>>();
         foreach (var t in typeof(RootInit).Assembly.GetTypes().Concat(typeof(GameObject).Assembly.GetTypes()
                      .Where(t => serviceNamespaces.Contains(t.Namespace))))
-            if (t.TypeInitializer != null && !t.IsGenericTypeDefinition && !t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Any(f => f.IsInitOnly))
-                call(t.TypeInitializer.MethodHandle.GetFunctionPointer());
+        {
+            var fields = t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            if (t.IsGenericTypeDefinition || fields.Any(f => f.IsInitOnly)) continue;
+            foreach (var f in fields.Where(f => !f.IsLiteral))
+                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            if (t.TypeInitializer != null) call(t.TypeInitializer.MethodHandle.GetFunctionPointer());
+        }
     }
 
     public static void Tap(string path, string method, object arg = null) => Player.Tap(path, method, arg?.ToString());
