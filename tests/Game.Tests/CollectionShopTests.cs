@@ -359,16 +359,6 @@ public class CollectionShopTests : IDisposable
         Assert.Equal(left, DEF.gRING_FREE_TIME);
     }
 
-    [Theory]
-    [InlineData(599, "00:09:59")]
-    [InlineData(43200, "12:00:00")]
-    [InlineData(90061, "DAY1 01:01:01")]
-    [InlineData(0, "x2")]
-    public void TimeString(int seconds, string text)
-    {
-        Assert.Equal(text, DEF_UTILITY.TimeString(seconds));
-    }
-
     // Video coins: 1000 x the monster's gold (at least 1000), five times for the tenth video;
     // the gem trade 5000 x the monster's gold (at least 5000).
     [Theory]

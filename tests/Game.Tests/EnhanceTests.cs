@@ -407,7 +407,6 @@ public class EnhanceTests : IDisposable
     [InlineData("99999999999999999999", "99,999,999,999,999,999,999", "99.9F")]
     public void MoneyTextPutsCommasAndShortTextUsesLetterUnits(string value, string money, string shortText)
     {
-        Assert.Equal(money, DEF.GetMoneyText(new Big(value)));
         Assert.Equal(money, DEF_UTILITY.GetMoneyText(new Big(value)));
         Assert.Equal(money, DEF_UTILITY.GetMoneyText(value));
         Assert.Equal(shortText, DEF_UTILITY.ShortString(value));

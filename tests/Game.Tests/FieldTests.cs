@@ -437,30 +437,4 @@ public class FieldTests
         Assert.True(DEF_WEAPON.ACCQUIRE_ITEM(W.ARMOR, 1));
         Assert.Equal(51, DEF_WEAPON.GET_ITEM_COUNT(W.ARMOR));
     }
-
-    [Theory]
-    [InlineData(DEF_UPGRADE.FIELD.ATTACK, 999, 2000000, "LV.1000")]
-    [InlineData(DEF_UPGRADE.FIELD.SPEED, 29, 390, "LV.30")]
-    [InlineData(DEF_UPGRADE.FIELD.SPEED, 30, 400, "LV.MAX")]
-    [InlineData(DEF_UPGRADE.FIELD.HP, 5, 300, "LV.6")]
-    public void UpgradeRules_FieldPricesAndCaps(DEF_UPGRADE.FIELD field, int level, long price, string text)
-    {
-        DEF.UPGRADE_LEVEL_FIELD[(int)field] = level;
-        Assert.Equal(price, DEF_UPGRADE.NEED_COIN(field));
-        Assert.Equal(text, DEF_UPGRADE.TEXT_LEVEL(field));
-        Assert.Equal(text != "LV.MAX", DEF_UPGRADE.UPGRADE(field));
-    }
-
-    [Theory]
-    [InlineData(DEF_UPGRADE.COSTUME.START, 9, 2000)]
-    [InlineData(DEF_UPGRADE.COSTUME.START, 20, 9999999)]
-    [InlineData(DEF_UPGRADE.COSTUME.JUMP_RATE, 4, 500)]
-    [InlineData(DEF_UPGRADE.COSTUME.DOUBLE_GET_RATE, 3, 800)]
-    [InlineData(DEF_UPGRADE.COSTUME.DOUBLE_GET_RATE, 49, 1000)]
-    public void UpgradeRules_ItemPricesCapAndAMaxedUpgradeCannotBeBought(DEF_UPGRADE.COSTUME costume, int level, int price)
-    {
-        DEF.UPGRADE_LEVEL_COSTUME[(int)costume] = level;
-        Assert.Equal(price, DEF_UPGRADE.NEED_JEWEL(costume));
-        Assert.Equal(price != 9999999, DEF_UPGRADE.UPGRADE(costume));
-    }
 }

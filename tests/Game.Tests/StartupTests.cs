@@ -66,6 +66,8 @@ public class StartupTests : IDisposable
         Play.Tap("Canvas/page_intro", "OnClick");
         Assert.True(Play.Shown("Canvas/page_infomation"));
         Assert.False(Play.Shown("Canvas/page_intro"));
+        Assert.Equal("0", Play.Text("Canvas/page_infomation/pop/coin"));
+        Assert.Equal("0", Play.Text("Canvas/page_infomation/pop/jewel"));
     });
 
     [Fact]
