@@ -25,12 +25,10 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
+            // Every request goes to this machine: env GAME_SERVER, else the stand-in's default address.
             string server = Environment.GetEnvironmentVariable("GAME_SERVER");
-            if (!string.IsNullOrEmpty(server))
-            {
-                var s = new Uri(server);
-                url = new UriBuilder(url) { Scheme = s.Scheme, Host = s.Host, Port = s.Port }.Uri.ToString();
-            }
+            var s = new Uri(string.IsNullOrEmpty(server) ? "http://127.0.0.1:5080" : server);
+            url = new UriBuilder(url) { Scheme = s.Scheme, Host = s.Host, Port = s.Port }.Uri.ToString();
             try
             {
                 var request = new HttpRequestMessage(HttpMethod.Post, url) { Content = new FormUrlEncodedContent(form.fields) };
