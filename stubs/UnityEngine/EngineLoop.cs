@@ -14,7 +14,6 @@ namespace UnityEngine
 
         // Runs an action at the start of the next frame (a service's callback).
         public static void NextFrame(Action act) => timers.Add((Time.time, act));
-        internal static void Later(float seconds, Action act) => timers.Add((Time.time + seconds, act));
 
         public static void RunFrame()
         {
@@ -66,7 +65,6 @@ namespace UnityEngine
         }
 
         internal static void Stop(Coroutine c) { if (c != null) { c.done = true; routines.Remove(c); } }
-        internal static void StopAll(MonoBehaviour owner) => routines.FindAll(c => c.owner == (object)owner).ForEach(Stop);
 
         // Runs the body up to its next yield; a coroutine on a hidden object still runs.
         static void Step(Coroutine c)
@@ -111,7 +109,6 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime => EngineLoop.FrameSeconds;
-        public static float fixedDeltaTime => EngineLoop.FrameSeconds;
     }
 
     public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }

@@ -148,18 +148,6 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            foreach (var c in components) if (c is T t) return t;
-            foreach (Transform child in transform.children)
-            {
-                var found = child.gameObject.FindComponent<T>();
-                if (found != null) return found;
-            }
-            return null;
-        }
-        T FindComponent<T>() where T : Component => components.Find(c => c is T) as T ?? GetComponentInChildren<T>();
-
         // Finds an active object by name anywhere in the scene, as Unity does.
         public static GameObject Find(string name)
         {
@@ -199,7 +187,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
         // Copies the state of an engine component into its clone.
         internal virtual void CopyTo(Component copy)
         {
@@ -214,19 +201,10 @@ namespace UnityEngine
         public Transform parent { get; private set; }
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
-        public Quaternion localRotation = Quaternion.identity;
-        public Vector3 localEulerAngles;
 
         internal void CopyFrom(Transform t)
         {
             localPosition = t.localPosition; localScale = t.localScale;
-            localRotation = t.localRotation; localEulerAngles = t.localEulerAngles;
-        }
-
-        public Vector3 position
-        {
-            get => parent == null ? localPosition : parent.position + localPosition;
-            set => localPosition = parent == null ? value : value - parent.position;
         }
 
         public void SetParent(Transform newParent)
@@ -236,7 +214,6 @@ namespace UnityEngine
             if (parent != null) parent.children.Add(this); else if (!destroyed) GameObject.roots.Add(gameObject);
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public void SetSiblingIndex(int index)
         {
@@ -292,12 +269,5 @@ namespace UnityEngine
         }
 
         public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.Start(this, routine);
-        public void StopCoroutine(Coroutine routine) => EngineLoop.Stop(routine);
-        public void StopAllCoroutines() => EngineLoop.StopAll(this);
-        public void Invoke(string method, float delay) => EngineLoop.Later(delay, () => Call(method));
-        public static void print(object message) => Debug.Log(message);
     }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
 }
