@@ -92,11 +92,12 @@ public static class Player
         GameObject go = At(path);
         foreach (Component c in go.GetComponents<Component>())
         {
-            MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
-                .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+            MethodInfo m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(x => x.Name == method && (arg == null ? x.GetParameters().Length == 0
+                    : x.GetParameters().Length == 1 && buttonArgs.Contains(x.GetParameters()[0].ParameterType)));
             if (m == null) continue;
             object[] args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
-            try { m.Invoke(m.IsStatic ? null : c, args); }
+            try { m.Invoke(c, args); }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             EngineLoop.RunFrame();
             return;
@@ -104,18 +105,25 @@ public static class Player
         throw new MissingMethodException($"no component of {path} has {method}");
     }
 
-    static object Convert(string arg, Type type) =>
-        type.IsEnum ? Enum.Parse(type, arg, true) : System.Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture);
+    // The argument types that a Unity button can pass.
+    static readonly Type[] buttonArgs = { typeof(int), typeof(float), typeof(string), typeof(bool) };
+
+    static object Convert(string arg, Type type) => System.Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture);
 
     static bool Exists(string path) { try { At(path); return true; } catch (ArgumentException) { return false; } }
 
-    // The object at a path of names from a root: Canvas/page_intro.
+    // The object at a path of names from a root: Canvas/page_intro. name[i] is the i-th child of
+    // that name, from 0, in the order `show` lists them (a list's rows are copies with one name).
     public static GameObject At(string path)
     {
         string[] names = path.Split('/');
         Transform t = SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(r => r.name == names[0])?.transform;
         foreach (string name in names.Skip(1))
-            t = t == null ? null : t.Cast<Transform>().FirstOrDefault(c => c.name == name);
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(name, @"^(.*)\[(\d+)\]$");
+            string n = m.Success ? m.Groups[1].Value : name;
+            t = t?.Cast<Transform>().Where(c => c.name == n).Skip(m.Success ? int.Parse(m.Groups[2].Value) : 0).FirstOrDefault();
+        }
         if (t == null) throw new ArgumentException("no object " + path);
         return t.gameObject;
     }

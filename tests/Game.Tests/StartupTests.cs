@@ -106,7 +106,8 @@ public class StartupTests : IDisposable
         page_game.gSkillSell = false;
         string output = Play.Output(() =>
         {
-            Play.Tap("MyUnityADS", "ShowRewardedAd", MyUnityADS.FROM.SKILL_SELL);
+            Play.Tap("Canvas/page_game", "OnClick_UseSkill_Sell");
+            Play.Tap("Canvas/page_game", "OnClick_UseSkill_Confirm");
             Play.Tap("MyTapjoy", "RequestRewardVideo");
             Play.Tap("MyTnk", "OnClick_Offerwall");
             Play.Tap("MyAdcolony", "RequestInterstitialAd");
