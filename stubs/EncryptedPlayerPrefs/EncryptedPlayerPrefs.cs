@@ -18,7 +18,8 @@ public class EncryptedPlayerPrefs
         PlayerPrefs.SetString(key, Checksum(key, value) + ":" + value);
     }
 
-    /// <summary>Whether the key is stored, as in the plugin: a value whose checksum fails still has its key.</summary>
+    /// <summary>Whether the key is stored, whatever its checksum: DEF.LOAD tells no save (no key) from a
+    /// save that fails its checksum (an empty value) by its two branches.</summary>
     public static bool HasKey(string key) => PlayerPrefs.HasKey(key);
 
     /// <summary>The stored value, or "" when it is missing or fails its checksum.</summary>

@@ -1,5 +1,5 @@
 // The Unity player stand-in: loads the scene's root objects, runs frames and takes the commands
-// that DESIGN.md lists (tap, type, key, wait, show, quit) from standard input.
+// that the README lists (tap, send, type, key, wait, show, quit) from standard input.
 using System;
 using System.IO;
 using System.Linq;
@@ -29,7 +29,6 @@ public static class Player
     public static void LoadScene()
     {
         SceneManager.sceneLoader = LoadScene;
-        UnityEngine.Random.InitState();
         Root("MyUnityADS", go => go.AddComponent<MyUnityADS>());
         Root("MyTapjoy", go => go.AddComponent<MyTapjoy>());
         Root("MyAudienceNetwork", go => go.AddComponent<MyAudienceNetwork>());
@@ -69,6 +68,7 @@ public static class Player
                     // A name may hold spaces ("Scroll View"): the path is the shortest run of words that names an object.
                     while (words[2].Contains(' ') && !Exists(words[1])) { int sp = words[2].IndexOf(' '); words[1] += " " + words[2].Substring(0, sp); words[2] = words[2].Substring(sp + 1); }
                     Tap(words[1], words[2].Split(' ')[0], words[2].Contains(' ') ? words[2].Substring(words[2].IndexOf(' ') + 1) : null); break;
+                case "send": string[] rest = words[2].Split(' ', 2); Send(words[1], rest[0], rest.Length > 1 ? rest[1] : ""); break;
                 case "type": At(words[1]).GetComponent<InputField>().text = words.Length > 2 ? words[2] : ""; break;
                 case "key": Input.Press(Enum.Parse<KeyCode>(words[1], true)); EngineLoop.RunFrame(); break;
                 case "wait": EngineLoop.Run(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture)); break;
@@ -103,6 +103,16 @@ public static class Player
             return;
         }
         throw new MissingMethodException($"no component of {path} has {method}");
+    }
+
+    // What Java's UnitySendMessage does: the method by name, private too, on the components of the
+    // root object with that name, with one string; nothing when there is no such object.
+    public static void Send(string root, string method, string arg)
+    {
+        GameObject go = SceneManager.GetActiveScene().GetRootGameObjects().FirstOrDefault(r => r.name == root);
+        foreach (Component c in go?.GetComponents<Component>() ?? new Component[0])
+            c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, new[] { typeof(string) })?.Invoke(c, new object[] { arg });
+        EngineLoop.RunFrame();
     }
 
     // The argument types that a Unity button can pass.

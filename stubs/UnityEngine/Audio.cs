@@ -1,4 +1,4 @@
-// Stand-in for Unity's AudioClip and AudioSource: nothing is heard; the source keeps what it plays.
+// Stand-in for Unity's AudioClip and AudioSource: nothing is heard; the source prints what it plays.
 namespace UnityEngine
 {
     // The sounds are missing: a clip is a placeholder that has only its name.
@@ -15,11 +15,9 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool isPlaying { get; private set; }
-        // Not in Unity: the last clip given to PlayOneShot, for tests.
-        public AudioClip lastOneShot;
 
-        public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+        public void Play() { isPlaying = clip != null; System.Console.WriteLine("audio: play " + clip?.name); }
+        public void Stop() { isPlaying = false; System.Console.WriteLine("audio: stop"); }
+        public void PlayOneShot(AudioClip clip) => System.Console.WriteLine("audio: one-shot " + clip.name);
     }
 }

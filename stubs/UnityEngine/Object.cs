@@ -214,7 +214,6 @@ namespace UnityEngine
             if (parent != null) parent.children.Add(this); else if (!destroyed) GameObject.roots.Add(gameObject);
         }
 
-        public Transform GetChild(int index) => children[index];
         public void SetSiblingIndex(int index)
         {
             var list = parent?.children;

@@ -44,7 +44,7 @@ namespace UnityEngine.UI
 
     public class ScrollRect : Behaviour
     {
-        public float horizontalNormalizedPosition, verticalNormalizedPosition;
+        public float horizontalNormalizedPosition;
     }
 
     public class GridLayoutGroup : Behaviour { }

@@ -27,15 +27,12 @@ public class CollectionShopTests : IDisposable
         Play.Tap("Canvas", "MovePageField");
     }
 
-    // The i-th row copied from a scroll list's template (child 0 is the hidden template).
-    static T Row<T>(string list, int i) where T : Component =>
-        Play.At(list + "/Scroll View/Viewport/Content").transform.GetChild(i + 1).GetComponent<T>();
+    // The path of the i-th row copied from a scroll list's template row.
+    static string Row(string list, string row, int i) => $"{list}/Scroll View/Viewport/Content/{row}(Clone)[{i}]";
 
     // The draw popup's result grid: the counts on the icons it shows.
     static int Drawn(string pop) => Play.At(pop + "/pop/get_list").transform.Cast<Transform>()
         .Where(t => t.gameObject.activeSelf).Sum(t => int.Parse(t.Find("back").Find("count").GetComponent<UnityEngine.UI.Text>().text));
-
-    static void Click(Action a) { a(); EngineLoop.RunFrame(); }
 
     // The alert's text while it shows (it is made on first use).
     static string Alert()
@@ -72,7 +69,7 @@ public class CollectionShopTests : IDisposable
 
         // Merge tier 0's sets of five into tier 1, unlock tier 1, enhance tier 0.
         DEF.gEMBLEM_COUNT[0] = 12;
-        Click(Row<scroll_icon_emblem>(Emblem, 0).OnClick_Open_Update);
+        Play.Tap(Row(Emblem, "scroll_icon_emblem", 0), "OnClick_Open_Update");
         int before1 = DEF.gEMBLEM_COUNT[1];
         Play.Tap(Emblem + "/pop_emble_upgrade", "OnClick_Upgrade");
         Assert.Equal(2, DEF.gEMBLEM_COUNT[0]);
@@ -84,12 +81,12 @@ public class CollectionShopTests : IDisposable
         Assert.Equal("+1", Play.Text(Emblem + "/pop_emble_upgrade/pop_upgrade/back/plus"));
         Play.Tap(Emblem + "/pop_emble_upgrade", "OnClick_Close");
 
-        Click(Row<scroll_icon_emblem>(Emblem, 1).OnClick_Open_Update);
+        Play.Tap(Row(Emblem, "scroll_icon_emblem", 1), "OnClick_Open_Update");
         Play.Tap(Emblem + "/pop_emble_upgrade", "OnClick_Open");
         Assert.Equal(0, DEF.gEMBLEM_PLUS[1]);
-        Click(Row<scroll_icon_emblem>(Emblem, 1).OnClick_Equip);
+        Play.Tap(Row(Emblem, "scroll_icon_emblem", 1), "OnClick_Equip");
         Assert.Equal(1, DEF.gEMBLEM_FOCUS);
-        Click(Row<scroll_icon_emblem>(Emblem, 0).OnClick_Equip);
+        Play.Tap(Row(Emblem, "scroll_icon_emblem", 0), "OnClick_Equip");
         Assert.Equal(1, DEF.gEMBLEM_FOCUS);
         Play.Tap(Emblem, "OnClick_Close");
         Assert.False(Play.Shown(Emblem));
@@ -130,11 +127,11 @@ public class CollectionShopTests : IDisposable
         DEF.gRING_COUNT[3] = 6;
         DEF.gGOLD = new BigInteger(5000);
         Play.Tap(Ring, "Open");
-        Click(Row<scroll_icon_ring>(Ring, 3).OnClick_Upgrade);
+        Play.Tap(Row(Ring, "scroll_icon_ring", 3), "OnClick_Upgrade");
         Assert.Equal(1, DEF.gRING_PLUS[3]);
         Assert.Equal(1, DEF.gRING_COUNT[3]);
         Assert.Equal("0", DEF.GOLD.ToString());
-        Assert.Equal("+1", Row<scroll_icon_ring>(Ring, 3).transform.Find("level").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Equal("+1", Play.Text(Row(Ring, "scroll_icon_ring", 3) + "/level"));
     }
 
     [Fact]
@@ -283,15 +280,15 @@ public class CollectionShopTests : IDisposable
         const string Up = Emblem + "/pop_emble_upgrade";
         DEF.gEMBLEM_COUNT[2] = 4;
         Play.Tap(Emblem, "Open");
-        Click(Row<scroll_icon_emblem>(Emblem, 2).OnClick_Open_Update);
+        Play.Tap(Row(Emblem, "scroll_icon_emblem", 2), "OnClick_Open_Update");
         Play.Tap(Up, "OnClick_Open");
         Assert.Equal(-1, DEF.gEMBLEM_PLUS[2]);
-        Click(Row<scroll_icon_emblem>(Emblem, 2).OnClick_Equip);
+        Play.Tap(Row(Emblem, "scroll_icon_emblem", 2), "OnClick_Equip");
         Assert.Equal(0, DEF.gEMBLEM_FOCUS);
 
         DEF.gEMBLEM_PLUS[0] = 9;
         DEF.gStone = new BigInteger(1999);
-        Click(Row<scroll_icon_emblem>(Emblem, 0).OnClick_Open_Update);
+        Play.Tap(Row(Emblem, "scroll_icon_emblem", 0), "OnClick_Open_Update");
         Assert.Equal("SUCCESS : 10%", Play.Text(Up + "/pop_upgrade/button_awaken/percent"));
         Play.Tap(Up, "OnClick_Enchance");
         Assert.Equal(Says("ALERT_LESS_STONE"), Alert());
@@ -322,7 +319,7 @@ public class CollectionShopTests : IDisposable
         DEF.gRING_COUNT[5] = count;
         DEF.gGOLD = new BigInteger(gold);
         Play.Tap(Ring, "Open");
-        Click(Row<scroll_icon_ring>(Ring, 5).OnClick_Upgrade);
+        Play.Tap(Row(Ring, "scroll_icon_ring", 5), "OnClick_Upgrade");
         Assert.Equal(1, DEF.gRING_PLUS[5]);
         Assert.Equal(gold.ToString(), DEF.GOLD.ToString());
         Assert.Equal(alert == null ? null : Says(alert), Alert());

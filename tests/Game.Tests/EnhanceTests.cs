@@ -111,8 +111,7 @@ public class EnhanceTests : IDisposable
         Assert.Equal("40", Play.Text(I + "/pop_mission/pop/coin"));
 
         // A row above the best sword is locked.
-        var locked = Play.At(Row0).transform.parent.Cast<Transform>().ElementAt(4).GetComponent<icon_mission_sword>();
-        locked.OnClick_Reward();
+        Play.Tap(Row0 + "[3]", "OnClick_Reward");
         Assert.Equal((1, "40"), (DEF.MISSION_SWORD, Gems));
     }
 

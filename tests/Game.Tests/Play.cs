@@ -28,6 +28,7 @@ public static class Play
         Environment.SetEnvironmentVariable("PLAYERPREFS_PATH", Prefs);
         Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", seed.ToString());
         Environment.SetEnvironmentVariable("GAME_SERVER", server);
+        UnityEngine.Random.InitState();
         foreach (var root in SceneManager.GetActiveScene().GetRootGameObjects()) UnityEngine.Object.Destroy(root);
         ResetStatics();
         SceneManager.sceneLoader = Player.LoadScene;

@@ -29,9 +29,6 @@ public class StartupTests : IDisposable
         try { action(); } finally { CultureInfo.CurrentUICulture = old; }
     }
 
-    // Play.Start means to set the game's statics as at process start, but on .NET 10 invoking a type
-    // initializer by reflection does not run it again, so statics leak from test to test. This runs
-    // the same initializers' code through a function pointer, before each start and after each test.
     internal static void Start(int seed = 1, string save = null) => Play.Start(seed, save: save);
     public void Dispose() => Play.ResetStatics();
 
@@ -136,14 +133,14 @@ public class StartupTests : IDisposable
     [Fact]
     public void PagesPlayTheirMusicAndButtonsTheirEffects()
     {
-        Start();
-        var source = MySound.GetInstance().GetComponent<AudioSource>();
-        Assert.Equal("bgm_intro", source.clip.name);
-        Assert.True(source.isPlaying);
-        Play.Tap("Canvas/page_intro", "OnClick");
-        Assert.Equal("bgm_infomation", source.clip.name);
-        Play.Tap("Canvas/page_infomation", "OnClick_SuccessRate");
-        Assert.Equal("touch", source.lastOneShot.name);
+        Assert.Contains("audio: play bgm_intro", Play.Output(() => Start()));
+        string output = Play.Output(() =>
+        {
+            Play.Tap("Canvas/page_intro", "OnClick");
+            Play.Tap("Canvas/page_infomation", "OnClick_SuccessRate");
+        });
+        Assert.Contains("audio: play bgm_infomation", output);
+        Assert.Contains("audio: one-shot touch", output);
     }
 
     [Fact]
@@ -152,12 +149,14 @@ public class StartupTests : IDisposable
         Start();
         DEF.SETTING_SOUND = 1;
         DEF.SAVE();
-        Start(save: File.ReadAllText(Play.Prefs));
-        var source = MySound.GetInstance().GetComponent<AudioSource>();
-        Play.Tap("Canvas/page_intro", "OnClick");
-        Play.Tap("Canvas/page_infomation", "OnClick_SuccessRate");
-        Assert.False(source.isPlaying);
-        Assert.Null(source.lastOneShot);
+        string save = File.ReadAllText(Play.Prefs);
+        string output = Play.Output(() =>
+        {
+            Start(save: save);
+            Play.Tap("Canvas/page_intro", "OnClick");
+            Play.Tap("Canvas/page_infomation", "OnClick_SuccessRate");
+        });
+        Assert.DoesNotMatch("audio: (play|one-shot)", output);
     }
 
     [Theory]
@@ -187,9 +186,7 @@ public class StartupTests : IDisposable
     {
         Start();
         Assert.Contains("android: ShareBox(x)", Play.Output(() => MyAndroidPlugin.GetInstance().CallJavaFunc("ShareBox", "x")));
-        // What UnitySendMessage("MyAndroidPlugin", "GetAndroidVersion", "13") from Java does.
-        var plugin = GameObject.Find("MyAndroidPlugin").GetComponent<MyAndroidPlugin>();
-        typeof(MyAndroidPlugin).GetMethod("GetAndroidVersion", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plugin, new object[] { "13" });
-        Assert.Equal("13", MyDeviceInfo.ANDROID_VERSION);
+        Player.Execute("send MyAndroidPlugin GetAndroidVersion 14");
+        Assert.Equal("14", MyDeviceInfo.ANDROID_VERSION);
     }
 }
