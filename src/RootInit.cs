@@ -162,7 +162,6 @@ public class RootInit : MonoBehaviour
 		m_PageInfo.gameObject.SetActive(false);
 		m_PageGame.gameObject.SetActive(false);
         m_PageField.gameObject.SetActive(false);
-        m_PageShop.gameObject.SetActive(false);
 
 		m_POPGameOFF = transform.Find("pop_gameoff").gameObject;
 

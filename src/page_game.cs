@@ -609,9 +609,6 @@ public class page_game : MonoBehaviour
 		m_POPMotion = transform.Find("pop").GetComponent<Move>();
 		// 결과 창 
 		m_POPResult = transform.Find("pop").Find("pop_result").Find("pop").GetComponent<Move>();
-		// The result container stays shown; only its popup opens on a result.
-		m_POPResult.transform.parent.gameObject.SetActive(true);
-		m_POPResult.gameObject.SetActive(false);
 		m_POPResultSell = m_POPResult.transform.Find("pop_sell").GetComponent<Image>();
 		m_POPResultFail = m_POPResult.transform.Find("pop_fail").GetComponent<Image>();
 		m_POPResultContinue = m_POPResult.transform.Find("pop_continue").GetComponent<Image>();

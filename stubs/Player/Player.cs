@@ -25,7 +25,8 @@ public static class Player
         return 0;
     }
 
-    // The scene's root objects: the ad objects, then the canvas with the game's root and pop_coupon.
+    // The scene's root objects: the ad objects, then the canvas with the game's root, pop_coupon and the
+    // starting state of its pages and popups.
     public static void LoadScene()
     {
         SceneManager.sceneLoader = LoadScene;
@@ -40,9 +41,14 @@ public static class Player
             go.AddComponent<CanvasScaler>();
             go.AddComponent<MyCanvas>();
             go.AddComponent<ReloadSceneOnKeyDown>();
-            var coupon = go.transform.Find("pop_coupon").gameObject;
-            coupon.AddComponent<pop_coupon>();
-            coupon.SetActive(true);
+            go.transform.Find("pop_coupon").gameObject.AddComponent<pop_coupon>();
+            // The scene's starting state that the code implies: containers that it fills but never shows,
+            // and a page that starts hidden.
+            foreach (string shown in new[] { "pop_coupon", "page_infomation/pop/pop_setting/pop/pop_gift_box",
+                         "page_field/pop_emblem/pop_emble_upgrade/pop_change_confirm/pop_result", "page_game/pop/pop_result" })
+                go.transform.Find(shown).gameObject.SetActive(true);
+            foreach (string hidden in new[] { "page_game/pop/pop_result/pop", "page_shop" })
+                go.transform.Find(hidden).gameObject.SetActive(false);
         });
     }
 

@@ -72,6 +72,7 @@ public class CollectionShopTests : IDisposable
         Play.Tap(Row(Emblem, "scroll_icon_emblem", 0), "OnClick_Open_Update");
         int before1 = DEF.gEMBLEM_COUNT[1];
         Play.Tap(Emblem + "/pop_emble_upgrade", "OnClick_Upgrade");
+        Assert.Contains("name: LV.2", Play.Show(Emblem + "/pop_emble_upgrade/pop_change_confirm"));
         Assert.Equal(2, DEF.gEMBLEM_COUNT[0]);
         Assert.Equal(before1 + 2, DEF.gEMBLEM_COUNT[1]);
         Play.Tap(Emblem + "/pop_emble_upgrade", "OnClick_Enchance");
@@ -152,6 +153,9 @@ public class CollectionShopTests : IDisposable
         Play.Wait(0.1f);
         Assert.Equal("6000", DEF.GOLD.ToString());
         Assert.Equal("12:00:00", Play.Text(Free + "count"));
+        // No tap reaches a reward or a purchase's result: a button calls public instance methods only.
+        Assert.Throws<MissingMethodException>(() => Play.Tap("MyUnityADS", "GetReward"));
+        Assert.Throws<MissingMethodException>(() => Play.Tap(Shop, "PurchaseResult", "ruby_big"));
         Play.Tap(Shop, "OnClick_Buy_FreeCoin");
         Play.Wait(0.1f);
         Assert.Equal("6000", DEF.GOLD.ToString());

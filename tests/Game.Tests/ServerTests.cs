@@ -235,6 +235,7 @@ public class ServerTests : IDisposable
         Play.Wait(0.2f);
         Assert.Equal("Welcome gems", Play.Text(Gifts + "/title"));
         Assert.Equal("50", Play.Text(Gifts + "/button/count"));
+        Assert.Contains("title: Welcome gems", Play.Show(Setting));
         Play.Tap(Gifts, "OnClick_Get");
         Play.Wait(0.4f);
         Assert.Equal("50", DEF.JEWEL.ToString());
