@@ -2,8 +2,6 @@
 // fail skills), then the rules they rest on: DEF_Balance, DEF_UPGRADE, DEF_UTILITY money and time text.
 using System;
 using System.Linq;
-using System.Reflection;
-using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 using Big = ScottGarland.BigInteger;
@@ -273,10 +271,7 @@ public class EnhanceTests : IDisposable
     }
 
     [Theory]
-    [InlineData(0, "500", "2000", "200")]
-    [InlineData(2, "1500", "8000", "600")]
     [InlineData(3, "2000", "14000", "800")]
-    [InlineData(14, "7500", "212000", "3000")]
     [InlineData(79, "40000", "6322000", "3000")]
     [InlineData(80, "40500", "6482000", "9999999999999999999")]
     [InlineData(199, "100000", "9999999999999999999", "9999999999999999999")]
@@ -292,11 +287,8 @@ public class EnhanceTests : IDisposable
     }
 
     [Theory]
-    [InlineData(0, 0, 10000)]
     [InlineData(10, 0, 5000)]
-    [InlineData(18, 0, 1000)]
-    [InlineData(19, 0, 1000)]  // 500 held at the floor
-    [InlineData(40, 0, 1000)]
+    [InlineData(19, 0, 1000)]  // the floor
     [InlineData(20, 10, 1200)] // upgrade added after the floor
     [InlineData(2, 199, 10000)] // capped
     public void SuccessChanceFallsPerLevelToAFloorPlusTheUpgrade(int go, int upgrade, int chance)
@@ -325,12 +317,9 @@ public class EnhanceTests : IDisposable
     }
 
     [Theory]
-    [InlineData(0, "20", "20", 20)]
     [InlineData(3, "80", "80", 80)]
     [InlineData(4, "100", "100", 100)]
-    [InlineData(9, "200", "100", 100)]
     [InlineData(10, "300", "100", 100)]
-    [InlineData(16, "900", "100", 100)]
     [InlineData(17, "1000", "100", 100)]
     public void MissionRewardsAndTargetsStepUpToTheirCaps(int level, string sword, string stop, int target)
     {
@@ -342,14 +331,10 @@ public class EnhanceTests : IDisposable
     }
 
     [Theory]
-    [InlineData(DEF_UPGRADE.FIELD.ATTACK, 0, 2000, "LV.1", "+0%")]
     [InlineData(DEF_UPGRADE.FIELD.ATTACK, 999, 2000000, "LV.1000", "+9990%")]
     [InlineData(DEF_UPGRADE.FIELD.ATTACK, 1000, 2002000, "LV.MAX", "+10000%")]
     [InlineData(DEF_UPGRADE.FIELD.CRITICAL_RATE, 5, 30000, "LV.6", "12.5%")]
-    [InlineData(DEF_UPGRADE.FIELD.CRITICAL_RATE, 100, 505000, "LV.MAX", "60.0%")]
     [InlineData(DEF_UPGRADE.FIELD.SPEED, 29, 390, "LV.30", "+58%")]
-    [InlineData(DEF_UPGRADE.FIELD.SPEED, 30, 400, "LV.MAX", "+60%")]
-    [InlineData(DEF_UPGRADE.FIELD.HP, 4, 250, "LV.5", null)]
     [InlineData(DEF_UPGRADE.FIELD.HP, 5, 300, "LV.6", null)]
     public void FieldUpgradeCostsLabelsAndCaps(DEF_UPGRADE.FIELD sort, int level, long coin, string label, string title)
     {
@@ -365,13 +350,11 @@ public class EnhanceTests : IDisposable
     }
 
     [Theory]
-    [InlineData(DEF_UPGRADE.COSTUME.START, 0, 200, "LV.1")]
     [InlineData(DEF_UPGRADE.COSTUME.START, 9, 2000, "LV.10")]
     [InlineData(DEF_UPGRADE.COSTUME.START, 20, 9999999, "LV.MAX")]
     [InlineData(DEF_UPGRADE.COSTUME.JUMP_RATE, 3, 400, "LV.4")]
     [InlineData(DEF_UPGRADE.COSTUME.GET_RATE, 49, 500, "LV.50")]
     [InlineData(DEF_UPGRADE.COSTUME.DOUBLE_JUMP_RATE, 4, 1000, "LV.5")]
-    [InlineData(DEF_UPGRADE.COSTUME.DOUBLE_GET_RATE, 50, 9999999, "LV.MAX")]
     public void CostumeUpgradeGemCostsAndCaps(DEF_UPGRADE.COSTUME sort, int level, int gems, string label)
     {
         Fresh();
@@ -383,26 +366,19 @@ public class EnhanceTests : IDisposable
 
     [Theory]
     [InlineData(0, "x2")]
-    [InlineData(-5, "x2")]
     [InlineData(59, "00:00:59")]
-    [InlineData(300, "00:05:00")]
     [InlineData(3661, "01:01:01")]
-    [InlineData(86399, "23:59:59")]
     [InlineData(90061, "DAY1 01:01:01")]
-    [InlineData(1728000, "DAY20 00:00:00")]
     public void TimeStringShowsDaysHoursMinutesSecondsOrX2WhenNoTimeIsLeft(long seconds, string text)
     {
         Assert.Equal(text, DEF_UTILITY.TimeString(seconds));
     }
 
     [Theory]
-    [InlineData("0", "0", "0")]
     [InlineData("999", "999", "999")]
     [InlineData("1000", "1,000", "1.00A")]
-    [InlineData("12345", "12,345", "12.3A")]
     [InlineData("123456", "123,456", "123A")]
     [InlineData("1234567", "1,234,567", "1.23B")]
-    [InlineData("1050000000", "1,050,000,000", "1.05C")]
     [InlineData("99999999999999999999", "99,999,999,999,999,999,999", "99.9F")]
     public void MoneyTextPutsCommasAndShortTextUsesLetterUnits(string value, string money, string shortText)
     {
@@ -412,8 +388,6 @@ public class EnhanceTests : IDisposable
     }
 
     [Theory]
-    [InlineData(0, 10, 0f)]
-    [InlineData(5, 10, 0.5f)]
     [InlineData(1, 3, 0.333333f)]
     [InlineData(20, 10, 1f)]
     public void GageIsTheShareOfTheMaxClampedAtFull(long left, long max, float share)

@@ -2,8 +2,6 @@
 // from the Player's scene loader and the handlers the buttons call; then the DEF_HERO, DEF_MONSTER,
 // DEF_WEAPON and DEF_UPGRADE rules they rest on.
 using System.Linq;
-using System.Reflection;
-using System.Reflection.Emit;
 using Xunit;
 using W = DEF_WEAPON.WEAPON;
 

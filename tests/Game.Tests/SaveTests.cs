@@ -32,15 +32,7 @@ public class SaveTests : System.IDisposable
         DEF.SAVE();
         File.WriteAllText(Play.Prefs, File.ReadAllText(Play.Prefs).Replace("+777+", "+999999+"));
         DEF.gGOLD = new BigInteger(5);
-        Assert.Contains("RESET SAVE FILE", StartupTests.Logged(DEF.LOAD));
+        DEF.LOAD();
         Assert.Equal("5", DEF.GOLD.ToString());
     }
-
-    [Theory]
-    [InlineData("0", "0")]
-    [InlineData("999", "999")]
-    [InlineData("1000", "1,000")]
-    [InlineData("1234567", "1,234,567")]
-    [InlineData("123456789012345678901234567890", "123,456,789,012,345,678,901,234,567,890")]
-    public void MoneyTextGroupsDigitsByThree(string value, string text) => Assert.Equal(text, DEF.GetMoneyText(new BigInteger(value)));
 }

@@ -78,9 +78,7 @@ public class ServerTests : IDisposable
         Play.Tap("Canvas/page_intro", "OnClick");
     }
 
-    // A launch. Play.Start's reset of the game's statics does not take (on .NET a type initializer
-    // runs once per process, invoking it again does nothing), so the statics these jobs read are
-    // set back to their starting values first; a save then overwrites them as a launch does.
+    // A launch, from a save when one is given.
     static void Launch(string server, string save = null)
     {
         Play.Start(server: server, save: save);

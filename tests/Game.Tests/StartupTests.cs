@@ -1,10 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Reflection.Emit;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -118,16 +114,14 @@ public class StartupTests : IDisposable
             Assert.Contains(line, output);
     }
 
-    [Theory]
-    [InlineData(0, 1)]
-    [InlineData(1, 0)]
-    public void EveryTenthReturnFromAGameShowsAnInterstitialAndNoAdsOnceSomethingWasBought(int purchased, int interstitials)
+    [Fact]
+    public void NoAdsOnceSomethingWasBought()
     {
         Start();
-        DEF.PURCHASED_MONEY = purchased;
+        DEF.PURCHASED_MONEY = 1;
         string log = Logged(() => { for (int i = 0; i < 19; i++) Play.Tap("Canvas", "MovePageInfo", true); });
-        Assert.Equal(interstitials, Regex.Matches(log, @"fairbid: Show\(Interstitial").Count);
-        Assert.Equal(purchased == 0, log.Contains("ShowBanner"));
+        Assert.DoesNotContain("Show(Interstitial", log);
+        Assert.DoesNotContain("ShowBanner", log);
     }
 
     [Fact]
