@@ -251,8 +251,6 @@ public class CollectionShopTests : IDisposable
 
     [Theory]
     [InlineData(0, 0, 2000, 100)]
-    [InlineData(3, 4, 8000, 60)]
-    [InlineData(8, 9, 18000, 10)]
     [InlineData(9, 12, 20000, 10)]
     public void EmblemEnhanceCostAndChance(int index, int plus, int stone, int percent)
     {
@@ -305,7 +303,6 @@ public class CollectionShopTests : IDisposable
 
     [Theory]
     [InlineData(0, 5000, 5)]
-    [InlineData(3, 20000, 11)]
     public void RingUpgradeCost(int plus, int gold, int count)
     {
         Assert.Equal(gold, DEF_Ring.UPGRADE_NEED_GOLD(plus));

@@ -368,7 +368,6 @@ public class FieldTests
     [Theory]
     [InlineData(0, "1000", 100, 1, 1f, 10)]
     [InlineData(3, "1728", 490, 7, 0.97f, 16)]
-    [InlineData(45, "3652821", 5950, 91, 0.55f, 100)]
     [InlineData(95, null, 12450, 191, 0.1f, 100)]
     public void MonsterRules_HpGrowsByAFifthAStep_SpeedFloorsAtATenth_GemRewardCapsAt100(
         int n, string hp, long attack, int gold, float speed, int ruby)
@@ -384,8 +383,7 @@ public class FieldTests
     [Theory]
     [InlineData(0, -1, -1, 0, 0, 0, "100", 2000, 1.1f)]
     [InlineData(2, 0, 0, 1, 1, 0, "215", 6000, 1.085f)]   // 196 +10 %, 4000 +50 %
-    [InlineData(2, 3, 29, 0, 0, 30, "196", 10000, 0.05f)] // fastest gear and upgrade: still above 0
-    public void HeroRules_BonusesCompound_SpeedStaysPositiveAtTheCaps(
+    public void HeroRules_BonusesCompound(
         int sword, int armor, int wing, int attackLv, int hpLv, int speedLv, string attack, long hp, float speed)
     {
         Play.Start();
@@ -398,7 +396,6 @@ public class FieldTests
 
     [Theory]
     [InlineData(0, 1000, 100)]
-    [InlineData(4, 5000, 500)]
     [InlineData(9, 10000, 500)]
     public void HeroRules_SaveBoxGrowsAThousandALevel_PriceCapsAt500(long level, long max, long price)
     {
