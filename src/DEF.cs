@@ -449,6 +449,7 @@ public class DEF
             return;
         }
 
+        gSaveData = strCondition;
         // Drops the trailing "+" so Split does not return an empty last element.
         strCondition = strCondition.Remove(strCondition.Length - 1);
 

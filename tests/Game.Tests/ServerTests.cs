@@ -207,6 +207,17 @@ public class ServerTests : IDisposable
         DEF.SAVE();   // blocked: the loaded save stays
         Relaunch(url);
         Assert.Equal("777", DEF.JEWEL.ToString());
+
+        // After a restart, with no save since, the save that goes up is the one loaded at start.
+        Play.Tap(Setting, "OnClick_Move");
+        Play.Tap(Setting, "OnClick_Move");
+        Play.Tap(Setting, "OnClick_Move_Confirm");
+        Play.Wait(0.2f);
+        Play.Tap(Setting, "OnClick_Load");
+        Play.Tap(Setting, "OnClick_Load_Confirm");
+        Play.Wait(0.2f);
+        Relaunch(url);
+        Assert.Equal("777", DEF.JEWEL.ToString());
     }
 
     // Job 20: loading with nothing uploaded says so and keeps the save.
