@@ -148,6 +148,7 @@ public class pop_gift_box : MonoBehaviour
 				// 코인
 				DEF.USE_GOLD(nCount);
 			}
+			DEF.SAVE();
 			// Reload the list so the claimed gift drops out of it.
 			OnClick_GetInfo();
 		}

@@ -254,6 +254,8 @@ public class ServerTests : IDisposable
         Play.Wait(0.4f);
         Assert.Equal("10000", DEF.GOLD.ToString());
         Assert.Equal("Event reward", Play.Text(Gifts + "/title"));
+        Relaunch(url); // the credits were saved
+        Assert.Equal(("50", "10000"), (DEF.JEWEL.ToString(), DEF.GOLD.ToString()));
     }
 
     // Job 22: a coupon credits its gems once; used again it shows its error and credits nothing.
