@@ -87,13 +87,14 @@ public class DEF_Balance
     
 
     /// <summary>
-    /// Base price is 20 + level*40 + nGoCount, e.g. level 3 with 5 successes gives 145. The emblem
-    /// and two ring bonuses are then applied one after another as percentages, each on the running
-    /// total, and integer division drops the fraction at each step.
+    /// Base price is 20 + level*40 + nGoCount, e.g. level 3 with 5 successes gives 145. The sell price
+    /// upgrade, the emblem and the two ring bonuses are then applied one after another as percentages,
+    /// each on the running total, and integer division drops the fraction at each step.
     /// </summary>
     public static BigInteger GET_SELL_PRICE(int nStartSword, int nGoCount)
     {
         gTempBigInteger = (BASE_UP_SUCCESS_RATE + (nStartSword * (BASE_UP_SUCCESS_RATE * 2) + nGoCount));     //( 20 + (레벨 * 40  + 성공횟수 )  )
+        gTempBigInteger += ((gTempBigInteger * GET_ABILITY_SELL_PRICE()) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Emblem.ABILITY_EMBLE_SWORD_GOLD(DEF.gEMBLEM_FOCUS)) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Ring.ABILITY_RING(DEF_Ring.RING.SWORD, false)) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Ring.ABILITY_RING(DEF_Ring.RING.SWORD_PLUS, false)) / 100);
@@ -115,9 +116,10 @@ public class DEF_Balance
 
     public static BigInteger GET_FAIL_BONUS(int nSword)
     {            
-        // Half of 20 + level*40, rounded down, e.g. level 3 gives 70. It then gets the same emblem
-        // and ring percentages as GET_SELL_PRICE.
+        // Half of 20 + level*40, rounded down, e.g. level 3 gives 70. It then gets the fail bonus
+        // upgrade's percentage and the same emblem and ring percentages as GET_SELL_PRICE.
         gTempBigInteger = ((BASE_UP_SUCCESS_RATE + (nSword * (BASE_UP_SUCCESS_RATE * 2))) / 2);
+        gTempBigInteger += ((gTempBigInteger * GET_ABILITY_FAIL_BONUS()) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Emblem.ABILITY_EMBLE_SWORD_GOLD(DEF.gEMBLEM_FOCUS)) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Ring.ABILITY_RING(DEF_Ring.RING.SWORD, false)) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Ring.ABILITY_RING(DEF_Ring.RING.SWORD_PLUS, false)) / 100);

@@ -79,6 +79,11 @@ public class EnhanceTests : IDisposable
         Play.Tap(I, "OnClick_StartLevel");
         Assert.Equal(80, DEF.UPGRADE_LEVEL[3]);
         Assert.Equal("99999", Gems);
+
+        // The sell and fail upgrades add their +5% before the emblem's +10% (start level 80).
+        Play.Tap(I, "OnClick_FailBonus");
+        Play.Tap(I, "OnClick_Start");
+        Assert.Equal(("3,719", "1,859"), (Play.Text(G + "/pop/sell_price"), Play.Text(G + "/pop/fail_price")));
     }
 
     [Fact]
