@@ -81,8 +81,8 @@ public class icon_mission_sword : MonoBehaviour
 	}
 	public void OnClick_Reward()
 	{
-		// Only a reached milestone can be claimed; clicks on locked rows do nothing.
-		if( m_Index <= DEF.BEST_SWORD )
+		// Only the reached milestone next in turn can be claimed; clicks on other rows do nothing.
+		if( m_Index <= DEF.BEST_SWORD && m_Index == DEF.MISSION_SWORD )
 		{
 			MySound.GetInstance().Play( "touch" );
 			DEF.USE_JEWEL( m_RewardGold );
