@@ -501,7 +501,7 @@ public class page_game : MonoBehaviour
 		m_POPResultFail.gameObject.SetActive(true);
 		m_POPResultContinue.gameObject.SetActive(false);
 		m_POPResultButtonOK.gameObject.SetActive(true);
-		m_POPResultButtonContinue.gameObject.SetActive(true);
+		m_POPResultButtonContinue.gameObject.SetActive(false == m_AlreadyRetry);
 		m_POPResultButtonContinueSkip.gameObject.SetActive(false);
 		if (DEF.VIDEO_SKIP.Equals("VIDEO_SKIP"))
 		{

@@ -195,6 +195,7 @@ public class EnhanceTests : IDisposable
         string bonus = Play.Text(R + "/pop_fail/coin");
         Play.Tap(G, "OnClick_JustSell");
         Assert.True(Play.Shown(R + "/pop_fail"));
+        Assert.False(Play.Shown(R + "/button_continue")); // the retry is used
         Play.Tap(G, "OnClick_Result");
         Assert.Equal(bonus, DEF.GetMoneyText(DEF.GOLD));
         Assert.Equal(0, DEF.BEST_SWORD);
