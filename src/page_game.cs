@@ -739,6 +739,7 @@ public class page_game : MonoBehaviour
 			// Each watched ad adds 300 seconds of the skill and saves at once.
 			DEF.SKILL_SELL_TIME += 300;
 			DEF.SAVE();
+			Refresh();
 
 			DEF_UTILITY.GameObjectSetEnable(m_ButtonSkillSell.gameObject, false);
 		}
@@ -747,6 +748,7 @@ public class page_game : MonoBehaviour
 			gSkillFail = false;
 			DEF.SKILL_FAIL_TIME += 300;
 			DEF.SAVE();
+			Refresh();
 
 			DEF_UTILITY.GameObjectSetEnable(m_ButtonSkillFail.gameObject, false);
 		}

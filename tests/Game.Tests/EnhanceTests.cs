@@ -243,11 +243,13 @@ public class EnhanceTests : IDisposable
         Assert.False(Play.Shown(G + "/pop/pop_skill_confirm"));
         Play.Wait(0.1f);
         Assert.Equal(300, DEF.SKILL_SELL_TIME);
+        Assert.Equal("110", Play.Text(G + "/pop/sell_price")); // the sword in hand: 20+10% = 22, x5
         Assert.False(Play.Shown(G + "/pop/skill_sell/button"));
         Play.Tap(G, "OnClick_UseSkill_Fail");
         Play.Tap(G, "OnClick_UseSkill_Confirm");
         Play.Wait(0.1f);
         Assert.Equal(300, DEF.SKILL_FAIL_TIME);
+        Assert.Equal("55", Play.Text(G + "/pop/fail_price")); // 10+10% = 11, x5
 
         Play.Tap(G, "OnClick_Go");
         Assert.Equal("+2", Play.Text(G + "/pop/text_name"));
