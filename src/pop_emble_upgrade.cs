@@ -222,6 +222,9 @@ public class pop_emble_upgrade : MonoBehaviour
     {
         if (m_EffectTimer > 0) return;
 
+        // The top tier (index 9) has no next tier to merge into.
+        if (m_Index == 9) return;
+
         if (m_Count < 5) return;
 
         // Every full set of 5 is merged at once. Example: 17 copies give nCount 3, use 15 and

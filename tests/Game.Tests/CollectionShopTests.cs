@@ -300,6 +300,13 @@ public class CollectionShopTests : IDisposable
         Play.Tap(Up, "OnClick_Enchance");
         Assert.Equal("0", DEF.STONE.ToString());
         Assert.Equal(9, DEF.gEMBLEM_PLUS[0]);
+
+        // The top tier has no next tier to merge into: nothing is taken.
+        DEF.gEMBLEM_COUNT[9] = 5;
+        DEF.gEMBLEM_PLUS[9] = 0;
+        Play.Tap(Emblem + "/Scroll View/Viewport/Content/scroll_icon_emblem(Clone)[9]", "OnClick_Open_Update");
+        Play.Tap(Up, "OnClick_Upgrade");
+        Assert.Equal(5, DEF.gEMBLEM_COUNT[9]);
     }
 
     [Theory]
