@@ -53,6 +53,13 @@ public class pop_save_info : MonoBehaviour
 
     public static void GET_COSTUME(int nWeapon)
     {
+        switch ((DEF_WEAPON.WEAPON)nWeapon)
+        {
+            case DEF_WEAPON.WEAPON.HELMET: SAVE_HELMET++; break;
+            case DEF_WEAPON.WEAPON.ARMOR: SAVE_ARMOR++; break;
+            case DEF_WEAPON.WEAPON.SHIELD: SAVE_SHEILD++; break;
+            case DEF_WEAPON.WEAPON.WING: SAVE_WING++; break;
+        }
     }
 
     public void Init(page_field nPageField)

@@ -57,6 +57,8 @@ public class FieldTests
         Assert.True(DEF.GOLD == 0);
         Assert.True(DEF.JEWEL > 0);
         Assert.True(new[] { W.HELMET, W.ARMOR, W.SHIELD, W.WING }.Sum(Items) > 0);
+        Assert.Equal(new long[] { Items(W.HELMET), Items(W.ARMOR), Items(W.SHIELD), Items(W.WING) }, // the save info counts each drop
+            new[] { pop_save_info.SAVE_HELMET, pop_save_info.SAVE_ARMOR, pop_save_info.SAVE_SHEILD, pop_save_info.SAVE_WING });
         Assert.NotEqual("0", Play.Text(F + "/icon_gold_save_box/coin")); // coins fly into the box
 
         Play.Tap(F, "OnClick_GoSword");
