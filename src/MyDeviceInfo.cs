@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class MyDeviceInfo
 {
-    public static string PACKAGE_NAME = "com.jalrato.excalibur";
+    public static string PACKAGE_NAME = "";
     public static string VERSION_CODE = "1";
     public static string LANGUAGE = "";
     public static string ANDROID_VERSION = "";

@@ -31,20 +31,12 @@ public class MyIAP : MonoBehaviour, IStoreListener
         DEF.DEBUG("[IAP] Purchased : " + nProduct.id);
         page_shop.gStartIAP = false;
         page_shop.PurchaseResult(nProduct.id);
-        MyTapjoy.GetInstance().LogIAP_Google(nProduct.receipt, nProduct.id, PRICE_USD(nProduct.id));
+        MyTapjoy.GetInstance().LogIAP_Google(nProduct.receipt, nProduct.id, (double)nProduct.metadata.localizedPrice);
     }
 
     public void OnPurchaseFailed(Product nProduct, string nReason)
     {
         DEF.DEBUG("[IAP] Purchase failed : " + nProduct.id + " " + nReason);
         page_shop.gStartIAP = false;
-    }
-
-    /// <summary>
-    /// The dollar price reported to Tapjoy: 29.99 for the 36000 products, 9.99 for ruby_small.
-    /// </summary>
-    static double PRICE_USD(string nProductID)
-    {
-        return nProductID == "ruby_small" ? 9.99 : 29.99;
     }
 }

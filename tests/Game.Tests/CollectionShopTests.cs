@@ -187,9 +187,8 @@ public class CollectionShopTests : IDisposable
         Assert.False(page_shop.gStartIAP);
         Assert.Equal("0", DEF.JEWEL.ToString());
 
-        UnityEngine.Purchasing.Store.NextPurchasePaid = true;
-        Play.Tap(Shop, buy);
-        Play.Wait(0.1f);
+        UnityEngine.Purchasing.Store.NextPurchasePrice = 1.23m;
+        Assert.Contains(", USD, 1.23)", Play.Output(() => { Play.Tap(Shop, buy); Play.Wait(0.1f); })); // the product's price to Tapjoy
         Assert.False(page_shop.gStartIAP);
         Assert.Equal(gems.ToString(), DEF.JEWEL.ToString());
         Assert.Equal(Says("ALERT_FINISH_PURCHASE"), Alert());
