@@ -501,7 +501,7 @@ public class page_game : MonoBehaviour
 		m_POPResultFail.gameObject.SetActive(true);
 		m_POPResultContinue.gameObject.SetActive(false);
 		m_POPResultButtonOK.gameObject.SetActive(true);
-		m_POPResultButtonContinue.gameObject.SetActive(true);
+		m_POPResultButtonContinue.gameObject.SetActive(false == m_AlreadyRetry);
 		m_POPResultButtonContinueSkip.gameObject.SetActive(false);
 		if (DEF.VIDEO_SKIP.Equals("VIDEO_SKIP"))
 		{
@@ -736,6 +736,7 @@ public class page_game : MonoBehaviour
 			// Each watched ad adds 300 seconds of the skill and saves at once.
 			DEF.SKILL_SELL_TIME += 300;
 			DEF.SAVE();
+			Refresh();
 
 			DEF_UTILITY.GameObjectSetEnable(m_ButtonSkillSell.gameObject, false);
 		}
@@ -744,6 +745,7 @@ public class page_game : MonoBehaviour
 			gSkillFail = false;
 			DEF.SKILL_FAIL_TIME += 300;
 			DEF.SAVE();
+			Refresh();
 
 			DEF_UTILITY.GameObjectSetEnable(m_ButtonSkillFail.gameObject, false);
 		}

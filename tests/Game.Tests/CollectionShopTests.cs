@@ -188,9 +188,8 @@ public class CollectionShopTests : IDisposable
         Assert.False(page_shop.gStartIAP);
         Assert.Equal("0", DEF.JEWEL.ToString());
 
-        UnityEngine.Purchasing.Store.NextPurchasePaid = true;
-        Play.Tap(Shop, buy);
-        Play.Wait(0.1f);
+        UnityEngine.Purchasing.Store.NextPurchasePrice = 1.23m;
+        Assert.Contains(", USD, 1.23)", Play.Output(() => { Play.Tap(Shop, buy); Play.Wait(0.1f); })); // the product's price to Tapjoy
         Assert.False(page_shop.gStartIAP);
         Assert.Equal(gems.ToString(), DEF.JEWEL.ToString());
         Assert.Equal(Says("ALERT_FINISH_PURCHASE"), Alert());
@@ -299,6 +298,13 @@ public class CollectionShopTests : IDisposable
         Play.Tap(Up, "OnClick_Enchance");
         Assert.Equal("0", DEF.STONE.ToString());
         Assert.Equal(9, DEF.gEMBLEM_PLUS[0]);
+
+        // The top tier has no next tier to merge into: nothing is taken.
+        DEF.gEMBLEM_COUNT[9] = 5;
+        DEF.gEMBLEM_PLUS[9] = 0;
+        Play.Tap(Emblem + "/Scroll View/Viewport/Content/scroll_icon_emblem(Clone)[9]", "OnClick_Open_Update");
+        Play.Tap(Up, "OnClick_Upgrade");
+        Assert.Equal(5, DEF.gEMBLEM_COUNT[9]);
     }
 
     [Theory]

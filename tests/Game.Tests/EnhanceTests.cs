@@ -77,6 +77,11 @@ public class EnhanceTests : IDisposable
         Play.Tap(I, "OnClick_StartLevel");
         Assert.Equal(80, DEF.UPGRADE_LEVEL[3]);
         Assert.Equal("99999", Gems);
+
+        // The sell and fail upgrades add their +5% before the emblem's +10% (start level 80).
+        Play.Tap(I, "OnClick_FailBonus");
+        Play.Tap(I, "OnClick_Start");
+        Assert.Equal(("3,719", "1,859"), (Play.Text(G + "/pop/sell_price"), Play.Text(G + "/pop/fail_price")));
     }
 
     [Fact]
@@ -107,6 +112,8 @@ public class EnhanceTests : IDisposable
         Assert.True(Play.Shown(Row0 + "/button_success"));
         Assert.Equal("2", Play.Text(I + "/pop/gold_box/count/text"));
         Assert.Equal("40", Play.Text(I + "/pop_mission/pop/coin"));
+        Play.Tap(I + "/pop_mission/pop/Scroll View/Viewport/Content/icon_mission_sword(Clone)[2]", "OnClick_Reward");
+        Assert.Equal((1, "40"), (DEF.MISSION_SWORD, Gems)); // +3 is reached, but +2 is next in turn
 
         // A row above the best sword is locked.
         Play.Tap(Row0 + "[3]", "OnClick_Reward");
@@ -185,6 +192,7 @@ public class EnhanceTests : IDisposable
         string bonus = Play.Text(R + "/pop_fail/coin");
         Play.Tap(G, "OnClick_JustSell");
         Assert.True(Play.Shown(R + "/pop_fail"));
+        Assert.False(Play.Shown(R + "/button_continue")); // the retry is used
         Play.Tap(G, "OnClick_Result");
         Assert.Equal(bonus, DEF.GetMoneyText(DEF.GOLD));
         Assert.Equal(0, DEF.BEST_SWORD);
@@ -232,11 +240,13 @@ public class EnhanceTests : IDisposable
         Assert.False(Play.Shown(G + "/pop/pop_skill_confirm"));
         Play.Wait(0.1f);
         Assert.Equal(300, DEF.SKILL_SELL_TIME);
+        Assert.Equal("110", Play.Text(G + "/pop/sell_price")); // the sword in hand: 20+10% = 22, x5
         Assert.False(Play.Shown(G + "/pop/skill_sell/button"));
         Play.Tap(G, "OnClick_UseSkill_Fail");
         Play.Tap(G, "OnClick_UseSkill_Confirm");
         Play.Wait(0.1f);
         Assert.Equal(300, DEF.SKILL_FAIL_TIME);
+        Assert.Equal("55", Play.Text(G + "/pop/fail_price")); // 10+10% = 11, x5
 
         Play.Tap(G, "OnClick_Go");
         Assert.Equal("+2", Play.Text(G + "/pop/text_name"));

@@ -205,6 +205,17 @@ public class ServerTests : IDisposable
         DEF.SAVE();   // blocked: the loaded save stays
         Relaunch(url);
         Assert.Equal("777", DEF.JEWEL.ToString());
+
+        // After a restart, with no save since, the save that goes up is the one loaded at start.
+        Play.Tap(Setting, "OnClick_Move");
+        Play.Tap(Setting, "OnClick_Move");
+        Play.Tap(Setting, "OnClick_Move_Confirm");
+        Play.Wait(0.2f);
+        Play.Tap(Setting, "OnClick_Load");
+        Play.Tap(Setting, "OnClick_Load_Confirm");
+        Play.Wait(0.2f);
+        Relaunch(url);
+        Assert.Equal("777", DEF.JEWEL.ToString());
     }
 
     // Job 20: loading with nothing uploaded says so and keeps the save.
@@ -242,6 +253,8 @@ public class ServerTests : IDisposable
         Play.Wait(0.4f);
         Assert.Equal("10000", DEF.GOLD.ToString());
         Assert.Equal("Event reward", Play.Text(Gifts + "/title"));
+        Relaunch(url); // the credits were saved
+        Assert.Equal(("50", "10000"), (DEF.JEWEL.ToString(), DEF.GOLD.ToString()));
     }
 
     // Job 22: a coupon credits its gems once; used again it shows its error and credits nothing.
