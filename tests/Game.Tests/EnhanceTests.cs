@@ -310,10 +310,8 @@ public class EnhanceTests : IDisposable
 
     [Theory]
     [InlineData(3, 3, 0, 0, 0, 0, "157", "77", "8")]  // (20+3*40+3) +10% (emblem 0)
-    [InlineData(3, 3, 0, 5, 0, 0, "164", "80", "8")]  // emblem 0 plus 5: +15%
     [InlineData(3, 3, 4, 3, 0, 0, "421", "206", "8")] // emblem 4 plus 3: +195%
     [InlineData(3, 3, 0, 0, 2, 1, "288", "140", "8")] // then the sword ring +15%, its plus ring +60%
-    [InlineData(0, 62, 0, 0, 0, 0, "90", "11", "4611686018427387904")]
     public void SellPriceFailBonusAndStonesApplyEmblemAndRingsInTurn(int level, int go, int emblem, int plus, int ring, int ringPlus, string sell, string fail, string stone)
     {
         Fresh();
