@@ -302,7 +302,7 @@ public class CollectionShopTests : IDisposable
         // The top tier has no next tier to merge into: nothing is taken.
         DEF.gEMBLEM_COUNT[9] = 5;
         DEF.gEMBLEM_PLUS[9] = 0;
-        Play.Tap(Emblem + "/Scroll View/Viewport/Content/scroll_icon_emblem(Clone)[9]", "OnClick_Open_Update");
+        Play.Tap(Row(Emblem, "scroll_icon_emblem", 9), "OnClick_Open_Update");
         Play.Tap(Up, "OnClick_Upgrade");
         Assert.Equal(5, DEF.gEMBLEM_COUNT[9]);
     }

@@ -112,7 +112,7 @@ public class EnhanceTests : IDisposable
         Assert.True(Play.Shown(Row0 + "/button_success"));
         Assert.Equal("2", Play.Text(I + "/pop/gold_box/count/text"));
         Assert.Equal("40", Play.Text(I + "/pop_mission/pop/coin"));
-        Play.Tap(I + "/pop_mission/pop/Scroll View/Viewport/Content/icon_mission_sword(Clone)[2]", "OnClick_Reward");
+        Play.Tap(Row0 + "[2]", "OnClick_Reward");
         Assert.Equal((1, "40"), (DEF.MISSION_SWORD, Gems)); // +3 is reached, but +2 is next in turn
 
         // A row above the best sword is locked.
