@@ -140,8 +140,7 @@ public class DEF
     }
 
     /// <summary>
-    /// Adds nCount to stones. Unlike USE_GOLD and USE_JEWEL, a negative nCount is added as it
-    /// stands, so spending stones lowers USE_TOTAL_CASH.
+    /// Adds nCount to stones; as in USE_GOLD, a spend is counted in USE_TOTAL_CASH.
     /// </summary>
     public static void USE_STONE(BigInteger nCount)
     {
@@ -149,7 +148,7 @@ public class DEF
 
         if (nCount < 0)
         {
-            USE_TOTAL_CASH += BigInteger.ToInt64(nCount);
+            USE_TOTAL_CASH -= BigInteger.ToInt64(nCount);
         }
     }
     
