@@ -107,9 +107,9 @@ public class DEF_Balance
     /// </summary>
     public static BigInteger GET_SELL_PRICE_STONE(int nStartSword, int nGoCount)
     {
-        // 2 raised to nGoCount, worked out as a float and then cast to long. Exact up to 2^62;
-        // past that the cast to long loses the value.
-        gTempBigInteger = (BigInteger)(long)Mathf.Pow(2, nGoCount);
+        // 2 raised to nGoCount, doubled as a BigInteger so that no level overflows.
+        gTempBigInteger = 1;
+        for (int i = 0; i < nGoCount; i++) { gTempBigInteger *= 2; }
 
         return gTempBigInteger;
     }

@@ -312,6 +312,7 @@ public class EnhanceTests : IDisposable
     [InlineData(3, 3, 0, 0, 0, 0, "157", "77", "8")]  // (20+3*40+3) +10% (emblem 0)
     [InlineData(3, 3, 4, 3, 0, 0, "421", "206", "8")] // emblem 4 plus 3: +195%
     [InlineData(3, 3, 0, 0, 2, 1, "288", "140", "8")] // then the sword ring +15%, its plus ring +60%
+    [InlineData(3, 63, 0, 0, 0, 0, "223", "77", "9223372036854775808")] // stones 2^63, past a long
     public void SellPriceFailBonusAndStonesApplyEmblemAndRingsInTurn(int level, int go, int emblem, int plus, int ring, int ringPlus, string sell, string fail, string stone)
     {
         Fresh();
