@@ -187,6 +187,13 @@ public class DEF_Ring
                     nPlus += 300 * i;
                 }
                 break;
+            case RING.SUPER_PLUS:
+                nPlus = 600;
+                for (int i = 0; i < nIndex; i++)
+                {
+                    nPlus += 300 * i;
+                }
+                break;
             case RING.SWORD_PLUS:
                 nPlus = 60;
                 for (int i = 0; i < nIndex; i++)

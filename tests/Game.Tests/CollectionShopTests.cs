@@ -342,6 +342,7 @@ public class CollectionShopTests : IDisposable
     [InlineData(DEF_Ring.RING.SWORD, 4, false, 40)]
     [InlineData(DEF_Ring.RING.ATTACK_PLUS, 3, false, 750)]
     [InlineData(DEF_Ring.RING.HP_PLUS, 2, false, 900)]
+    [InlineData(DEF_Ring.RING.SUPER_PLUS, 2, false, 900)]
     [InlineData(DEF_Ring.RING.SWORD_PLUS, 1, true, 60)]
     public void RingBonus(DEF_Ring.RING ring, int plus, bool text, int bonus)
     {
