@@ -21,7 +21,7 @@ public	class	effect_get_hp : MonoBehaviour {
 			
 			m_Path[0]	= m_DirectStart;
 			m_Path[1]	= nPosStart;
-			m_Path[2].x	= nPosStart.x + (m_LastPosition.y - nPosStart.x) * 0.5f;
+			m_Path[2].x	= nPosStart.x + (m_LastPosition.x - nPosStart.x) * 0.5f;
 			// The bend point stays 30 units above the start height.
 			m_Path[2].y	= nPosStart.y + 30;
 			m_Path[3]	= m_LastPosition;

@@ -1,7 +1,9 @@
 // Jobs 10-15 (hunting, boss fight, field upgrades, field skills, equipment, gold save box), driven
 // from the Player's scene loader and the handlers the buttons call; then the DEF_HERO, DEF_MONSTER,
 // DEF_WEAPON and DEF_UPGRADE rules they rest on.
+using System;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 using W = DEF_WEAPON.WEAPON;
 
@@ -107,6 +109,25 @@ public class FieldTests
         Assert.False(Play.Shown(F + "/level/boss"));
         Assert.True(Play.Shown(F + "/icon_gold_save_box"));
         Assert.Equal(1, DEF.MONSTER);
+    }
+
+    // A drain flies from the monster (x 174, 184 while it shakes) left to the hero's HP (x -170).
+    [Fact]
+    public void BossFight_TheDrainFliesToTheHeroHp()
+    {
+        ToField();
+        DEF.BEST_HELMET = 98; // a drain on every blow
+        Play.Tap(F, "OnClick_WaffBoss");
+        float least = 0, most = 0;
+        for (int i = 0; i < 150; i++)
+        {
+            Play.Wait(0.02f);
+            foreach (Transform t in Play.At(F).transform)
+                if (t.name == "effect_get_hp(Clone)" && t.gameObject.activeSelf)
+                    (least, most) = (Math.Min(least, t.localPosition.x), Math.Max(most, t.localPosition.x));
+        }
+        Assert.InRange(least, -170f, -160f);
+        Assert.InRange(most, 174f, 184f);
     }
 
     [Fact]
