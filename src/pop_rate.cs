@@ -54,7 +54,7 @@ public class pop_rate : MonoBehaviour
 	{
 		yield return new WaitForSeconds(1.5f);
 		m_POPRate.gameObject.SetActive(true);
-		m_POPFirst.StartMotion();
+		m_POPRate.StartMotion();
 
 		// Start with no stars lit and the arrow hint visible; OpenStar hides the arrow, so it is
 		// reactivated after that call.

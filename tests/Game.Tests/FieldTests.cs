@@ -342,6 +342,7 @@ public class FieldTests
         Play.Tap(Weapon, "OnClick_Close");
         Play.Wait(1.6f);
         Assert.True(Play.Shown(Rate + "/pop_rate/arrow"));
+        Assert.NotEqual(1f, Play.At(Rate + "/pop_rate").transform.localScale.x); // its opening motion
         Play.Tap(Rate, "OnClick_Star_" + stars);
         pop_alert.GetInstance().OnClick_Close();
         string output = Play.Output(() => Play.Tap(Rate, "OnClick_Rate"));
