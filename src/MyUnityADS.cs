@@ -144,8 +144,10 @@ public class MyUnityADS : MonoBehaviour
 		 else
 		 {
 			bool tPlay = false;
-			// Waits one frame at a time with no time limit until the placement is ready.
-			while (!Monetization.IsReady(rewardPlacementId))  { yield return null; }
+			// Waits one frame at a time, for up to 5 seconds, until the placement is ready; with no
+			// fill by then there is no content and the empty-video alert opens.
+			float tWait = 0;
+			while (!Monetization.IsReady(rewardPlacementId) && tWait < 5f)  { tWait += Time.deltaTime; yield return null; }
 			if (!tPlay)
 			{
 				ShowAdPlacementContent ad = null;
