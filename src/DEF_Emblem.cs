@@ -48,9 +48,8 @@ public class DEF_Emblem {
         gTempStr.Append(DEF_Language.ABILITY_EMBLE_SUCCESS_GOLD.Replace("[P]", ABILITY_EMBLE_SWORD_GOLD(nIndex).ToString()));
         gTempStr.Append("\n");
         gTempStr.Append(DEF_Language.ABILITY_EMBLE_FAIL_GOLD.Replace("[P]", ABILITY_EMBLE_SWORD_GOLD(nIndex).ToString()));
-        // Only indexes 6 and up show the monster line, although ABILITY_EMBLE_MONSTER_GOLD already
-        // pays from index 5.
-        if(nIndex >= 6) {
+        // Indexes 5 and up show the monster line, as ABILITY_EMBLE_MONSTER_GOLD pays from index 5.
+        if(nIndex >= 5) {
             gTempStr.Append("\n");
             gTempStr.Append(DEF_Language.ABILITY_EMBLE_MONSTER_GOLD.Replace("[P]", ABILITY_EMBLE_MONSTER_GOLD(nIndex).ToString()));
         }

@@ -261,7 +261,7 @@ public class CollectionShopTests : IDisposable
     [Theory]
     [InlineData(0, -1, 10, 0, 2, "FFFFFF")]
     [InlineData(4, 3, 195, 0, 2, "FFFFFF")]
-    [InlineData(5, 2, 360, 120, 2, "FBFF00")]
+    [InlineData(5, 2, 360, 120, 3, "FBFF00")]
     [InlineData(6, 0, 500, 200, 3, "39FF00")]
     [InlineData(9, 10, 3000, 1000, 3, "FF0000")]
     public void EmblemBonusesTextAndColour(int index, int plus, int sword, int monster, int lines, string colour)
