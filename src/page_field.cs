@@ -1020,8 +1020,8 @@ public class page_field : MonoBehaviour {
    }
 
    /// <summary>
-   /// Labels are rebuilt only when the balance changes. Gold changes also refresh the buy buttons,
-   /// because gold decides which gold upgrades are affordable.
+   /// Labels are rebuilt only when the balance changes. Gold and gem changes also refresh the buy
+   /// buttons, because they decide which upgrades are affordable.
    /// </summary>
    public void RefreshCoinInfo() {
       if (this.m_Coin != DEF.GOLD) {
@@ -1035,6 +1035,7 @@ public class page_field : MonoBehaviour {
       if (this.m_Jewel != DEF.JEWEL) {
          this.m_Jewel = DEF.JEWEL;
          this.m_TextJewel.text = DEF_UTILITY.GetMoneyText(this.m_Jewel);
+         this.RefreshUpgradeButton();
       }
    }
 
