@@ -184,8 +184,6 @@ public class pop_weapon : MonoBehaviour
         m_TempStr.Append( " / "									);
         m_TempStr.Append( DEF_WEAPON.BAG_SIZE( m_Weapon )		);
         m_ImageTextSize.text = m_TempStr.ToString();
-        
-        MySound.GetInstance().Play( "touch" );
     }
 
     public void OnClick_UpgradeSize()
