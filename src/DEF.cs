@@ -208,9 +208,9 @@ public class DEF
     public static string GetMoneyText(BigInteger nValue)
     {
         string strResult = nValue.ToString();
-        // Number of commas: 7 digits gives (7-1)/3 = 2 and 3 digits gives 0. For a negative value
-        // the minus sign counts as a digit, so -123 gets a comma after the sign.
-        int nCount = (strResult.Length - 1) / 3;
+        // Number of commas: 7 digits gives (7-1)/3 = 2 and 3 digits gives 0. A minus sign is not
+        // counted as a digit.
+        int nCount = (strResult.TrimStart('-').Length - 1) / 3;
 
         gTempOffsetValue = nValue;
 

@@ -153,7 +153,7 @@ public class DEF_UTILITY
 	public static string GetMoneyText(ScottGarland.BigInteger nValue)
 	{
 		string tempString = nValue.ToString();
-		int tempLength = (tempString.Length - 1) / 3;
+		int tempLength = (tempString.TrimStart('-').Length - 1) / 3;
 
 		gTempOffsetValue = nValue;
 		int save_point = 0;
@@ -174,7 +174,7 @@ public class DEF_UTILITY
 	public static string GetMoneyText(string nStrValue)
 	{
 		string tempString = nStrValue;
-		int tempLength = (tempString.Length - 1) / 3;
+		int tempLength = (tempString.TrimStart('-').Length - 1) / 3;
 
 		int save_point = 0;
 		for (int i = 0; i < tempLength; i++)
