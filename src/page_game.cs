@@ -153,11 +153,11 @@ public class page_game : MonoBehaviour
 		// A next sword beyond the best one reached is tinted black.
 		if ( DEF_Balance.GET_START_LEVEL + m_GoCount + 1 > DEF.BEST_SWORD )
 		{
-			m_ImageIconBefore.color = Color.black;
+			m_ImageIconAfter.color = Color.black;
 		}
 		else
 		{
-			m_ImageIconBefore.color = Color.white;
+			m_ImageIconAfter.color = Color.white;
 		}
 		
 
