@@ -1,5 +1,5 @@
 // Stand-in for Unity's scene objects: Object, GameObject, Component, Transform, Behaviour and
-// MonoBehaviour, with the lifecycle that the engine stand-in's rules in DESIGN.md describe.
+// MonoBehaviour, with Unity's lifecycle (Awake and OnEnable on activation, Start before the first update).
 using System;
 using System.Collections;
 using System.Collections.Generic;

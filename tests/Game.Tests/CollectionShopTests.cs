@@ -1,4 +1,4 @@
-// Jobs 16 (emblems), 17 (rings), 18 (shop), and the DEF_Emblem / DEF_Ring rules they rest on.
+// Emblems, rings and the shop, and the DEF_Emblem / DEF_Ring rules they rest on.
 using System;
 using System.Linq;
 using ScottGarland;
@@ -197,7 +197,7 @@ public class CollectionShopTests : IDisposable
         Assert.Equal(offerStays, Play.Shown(Grid + (buy.EndsWith("Jump") ? "ruby_event_jump" : "ruby_event")));
     }
 
-    // ---- the rules the jobs rest on ----
+    // ---- the rules they rest on ----
 
     [Theory]
     [InlineData(Emblem, "OnClick_GatchaRuby10", 1999)]

@@ -1,5 +1,5 @@
-// Jobs 4-9 (info page upgrades, missions, enhancing a sword, second chance, level jump, sell and
-// fail skills), then the rules they rest on: DEF_Balance, DEF_UPGRADE, DEF_UTILITY money and time text.
+// Info page upgrades, missions, enhancing a sword, second chance, level jump, sell and fail
+// skills, then the rules they rest on: DEF_Balance, DEF_UPGRADE, DEF_UTILITY money and time text.
 using System;
 using System.Linq;
 using UnityEngine;

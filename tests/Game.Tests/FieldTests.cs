@@ -1,4 +1,4 @@
-// Jobs 10-15 (hunting, boss fight, field upgrades, field skills, equipment, gold save box), driven
+// Hunting, boss fight, field upgrades, field skills, equipment and the gold save box, driven
 // from the Player's scene loader and the handlers the buttons call; then the DEF_HERO, DEF_MONSTER,
 // DEF_WEAPON and DEF_UPGRADE rules they rest on.
 using System;
@@ -44,7 +44,7 @@ public class FieldTests
         foreach (int level in levels) DEF_WEAPON.ACCQUIRE_ITEM(w, level);
     }
 
-    // ---- job 10: hunting ----
+    // ---- hunting ----
 
     [Fact]
     public void Hunting_TimedAttacksPileGoldInTheBoxAndDropGemsAndItems_EvenFromTheInfoPage()
@@ -78,7 +78,7 @@ public class FieldTests
         Assert.Equal(1000, DEF.SAVE_GOLD);
     }
 
-    // ---- job 11: boss fight ----
+    // ---- boss fight ----
 
     [Fact]
     public void BossFight_HpFallsOverTime_AWinPaysGemsAndMovesToTheNextMonster()
@@ -164,7 +164,7 @@ public class FieldTests
         Assert.False(Play.Shown(Weapon + "/tap/shield/focus"));
     }
 
-    // ---- job 12: field upgrades ----
+    // ---- field upgrades ----
 
     [Fact]
     public void FieldUpgrades_SpendCoinsOrGemsAndLevelUp()
@@ -205,7 +205,7 @@ public class FieldTests
         Assert.Equal(level, DEF.UPGRADE_LEVEL_FIELD[field]);
     }
 
-    // ---- job 13: field skills ----
+    // ---- field skills ----
 
     [Fact]
     public void FieldSkills_VideoOrGemsGiveTenMinutes_SpeedDoublesAttacksAndCoinDoublesGold()
@@ -254,7 +254,7 @@ public class FieldTests
         Assert.Equal("800", Play.Text(F + "/level/boss/hp")); // two blows: no speed boost on a boss
     }
 
-    // ---- job 14: equipment ----
+    // ---- equipment ----
 
     [Fact]
     public void Equipment_MergeUpgradesAnItem_TheBestIsEquipped_BagAndItemUpgradesForGems()
@@ -352,7 +352,7 @@ public class FieldTests
         Assert.Equal(1, DEF.RATE);
     }
 
-    // ---- job 15: gold save box ----
+    // ---- gold save box ----
 
     [Fact]
     public void SaveBox_PaysTheSavedGold_FiveTimesAfterTheVideo_AndLevelsUpForGems()

@@ -1,5 +1,5 @@
-// Jobs that talk to the game server: the start-up report (1), settings (19), cloud save (20), gift
-// box (21), coupon (22) and Cashknight gifts (23). Each test gets its own game server stand-in on a
+// What talks to the game server: the start-up report, settings, cloud save, gift box, coupon
+// and Cashknight gifts. Each test gets its own game server stand-in on a
 // free loopback port; the start-up replies the stand-in never gives come from a tiny listener here.
 using System;
 using System.Collections.Generic;
@@ -97,7 +97,7 @@ public class ServerTests : IDisposable
 
     static string Lang(DEF_Language.REALTIME key) => DEF_Language.GetRealtime(key);
 
-    // Job 1: the report's OK$ sets the server time and registers converting; a later launch does
+    // The report's OK$ sets the server time and registers converting; a later launch does
     // not register again.
     [Fact]
     public void StartUpReportSetsServerTimeAndRegistersConvertingOnce()
@@ -114,7 +114,7 @@ public class ServerTests : IDisposable
         Assert.Equal(new[] { "sc_excalibur_userinfo", "sc_cashknight_event_join_converting", "sc_excalibur_userinfo" }, asked);
     }
 
-    // Job 1: UPGRADE$ and BLOCK$ show their popup with the rest of the reply; no server time, no
+    // UPGRADE$ and BLOCK$ show their popup with the rest of the reply; no server time, no
     // converting.
     [Theory]
     [InlineData("UPGRADE$", "Canvas/pop_upgrade")]
@@ -129,7 +129,7 @@ public class ServerTests : IDisposable
         Assert.Equal(new[] { "sc_excalibur_userinfo" }, asked);
     }
 
-    // Job 1, server down: the network popup closes, nothing else is shown or registered.
+    // The start-up report, server down: the network popup closes, nothing else is shown or registered.
     [Fact]
     public void StartUpWithServerDownClosesTheNetworkPopupOnly()
     {
@@ -156,7 +156,7 @@ public class ServerTests : IDisposable
         else Assert.Equal(expected, result);
     }
 
-    // Job 19: sound toggles and is saved; the services and Android calls are made; game off quits.
+    // Sound toggles and is saved; the services and Android calls are made; game off quits.
     [Fact]
     public void SettingsToggleSoundAndCallTheServices()
     {
@@ -180,7 +180,7 @@ public class ServerTests : IDisposable
         Assert.Equal(1, DEF.SETTING_SOUND);
     }
 
-    // Job 20: the first tap signs in; the save goes up, and a load brings it back on the next launch.
+    // The first tap signs in; the save goes up, and a load brings it back on the next launch.
     [Fact]
     public void CloudSaveSignsInThenMovesAndLoadsTheSave()
     {
@@ -218,7 +218,7 @@ public class ServerTests : IDisposable
         Assert.Equal("777", DEF.JEWEL.ToString());
     }
 
-    // Job 20: loading with nothing uploaded says so and keeps the save.
+    // Loading with nothing uploaded says so and keeps the save.
     [Fact]
     public void CloudLoadWithNothingUploadedShowsTheEmptyAlert()
     {
@@ -233,7 +233,7 @@ public class ServerTests : IDisposable
         Assert.False(DEF.gSaveBlock);
     }
 
-    // Job 21: opening settings lists the gifts; a claimed gift is credited and leaves the list.
+    // Opening settings lists the gifts; a claimed gift is credited and leaves the list.
     [Fact]
     public void GiftBoxListsGiftsAndCreditsTheClaimedOne()
     {
@@ -257,7 +257,7 @@ public class ServerTests : IDisposable
         Assert.Equal(("50", "10000"), (DEF.JEWEL.ToString(), DEF.GOLD.ToString()));
     }
 
-    // Job 22: a coupon credits its gems once; used again it shows its error and credits nothing.
+    // A coupon credits its gems once; used again it shows its error and credits nothing.
     [Fact]
     public void CouponCreditsGemsOnce()
     {
@@ -270,7 +270,7 @@ public class ServerTests : IDisposable
         Assert.Equal(Lang(DEF_Language.REALTIME.ERROR_COUPON_ALREADY), Play.Text(Coupon + "/pop_error/text"));
     }
 
-    // Job 22: an unknown code, or no server, shows its error and credits nothing.
+    // An unknown code, or no server, shows its error and credits nothing.
     [Theory]
     [InlineData("NOSUCHCODE", false)]
     [InlineData("GEMS500", true)]
@@ -308,7 +308,7 @@ public class ServerTests : IDisposable
         Play.Wait(0.2f);
     }
 
-    // Job 23: an id is checked and kept; the tier's gift is sent once and the tier shows the id.
+    // An id is checked and kept; the tier's gift is sent once and the tier shows the id.
     [Fact]
     public void CashknightIdIsKeptAndTheTierGiftSentOnce()
     {
@@ -334,7 +334,7 @@ public class ServerTests : IDisposable
         Assert.Equal("KNIGHT001", DEF.GET_CASHKNIGHT_COUPON[0]);
     }
 
-    // Job 23: an unknown id is refused and not kept; a kept id can be changed (modify goes back to
+    // An unknown id is refused and not kept; a kept id can be changed (modify goes back to
     // the prefilled entry).
     [Fact]
     public void CashknightUnknownIdIsRefusedAndAKeptIdCanBeModified()
@@ -357,7 +357,7 @@ public class ServerTests : IDisposable
         Assert.Equal("KNIGHT002", Play.At(Send + "/pop/makeID/button_make/InputField").GetComponent<UnityEngine.UI.InputField>().text);
     }
 
-    // Job 23: the server sends a tier's gift to an id only once, even from another save.
+    // The server sends a tier's gift to an id only once, even from another save.
     [Fact]
     public void CashknightTierAlreadySentToTheIdIsNotRecorded()
     {
