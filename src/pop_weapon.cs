@@ -156,9 +156,9 @@ public class pop_weapon : MonoBehaviour
         
         m_Weapon	= nWeapon;
 
-        for( int a = 0; a < m_TapFocus.Length; a++ )
+        for( int i = 0; i < m_TapFocus.Length; i++ )
         {
-            m_TapFocus[a].gameObject.SetActive(false);
+            m_TapFocus[i].gameObject.SetActive(false);
         }
 
         // The enum value is used directly as the array index. HELMET, ARMOR, SHIELD and WING must
