@@ -190,7 +190,7 @@ public class pop_weapon : MonoBehaviour
     {
         // Bag level 5 is the cap. At or above it the popup is never opened, and an alert is shown
         // instead.
-        if( DEF_WEAPON.BAG_LEVEL( m_Weapon ) >= 5 )
+        if( DEF_WEAPON.BAG_LEVEL( m_Weapon ) >= DEF_WEAPON.BAG_LEVEL_MAX )
         {
             pop_alert.GetInstance().Open( DEF_Language.GetRealtime( DEF_Language.REALTIME.ALERT_BAG_MAX ) );
             return;
@@ -200,14 +200,14 @@ public class pop_weapon : MonoBehaviour
         m_POPUpgradeBag			.StartMotion();
         // The displayed price is the same constant that OnClick_UpgradeSize_Confirm checks and
         // charges. Change both together.
-        m_POPUpgradeBagCash		.text		= 500.ToString();
+        m_POPUpgradeBagCash		.text		= DEF_WEAPON.BAG_LEVEL_UP_CASH.ToString();
     }
 
     public void OnClick_UpgradeSize_Confirm()
     {
         // The bag price of 500 is fixed and must match the figure shown on the confirmation popup
         // in OnClick_UpgradeSize.
-        if( DEF.JEWEL < (BigInteger)500 )
+        if( DEF.JEWEL < DEF_WEAPON.BAG_LEVEL_UP_CASH )
         {
             pop_alert.GetInstance().Open( DEF_Language.GetRealtime( DEF_Language.REALTIME.ALERT_LESS_CASH ) );
             return;
@@ -220,7 +220,7 @@ public class pop_weapon : MonoBehaviour
         // size.
         DEF_WEAPON.BAG_LEVEL_UP( m_Weapon );
         // Same signed-delta convention as the costume upgrades: -500 removes 500 jewels.
-        DEF.USE_JEWEL((BigInteger)(-500));
+        DEF.USE_JEWEL(-DEF_WEAPON.BAG_LEVEL_UP_CASH);
         DEF.SAVE();
 
         RefreshTap( m_Weapon );
