@@ -173,11 +173,11 @@ public class pop_emble_get : MonoBehaviour
             {
                 // Gem prices shown here must match the amounts taken in CheckStoneOrJewel and
                 // NEED_RUBY_X10/X100.
-                m_ButtonCashText.text = DEF_UTILITY.GetMoneyText(2000);
+                m_ButtonCashText.text = DEF_UTILITY.GetMoneyText(pop_emblem.NEED_RUBY_X10);
             }
             else
             {
-                m_ButtonCashText.text = DEF_UTILITY.GetMoneyText(20000);
+                m_ButtonCashText.text = DEF_UTILITY.GetMoneyText(pop_emblem.NEED_RUBY_X100);
             }
         }
         else
@@ -230,40 +230,40 @@ public class pop_emble_get : MonoBehaviour
     {
         if (nJewel == false)
         {
-            if (DEF.STONE < 20000)
+            if (DEF.STONE < pop_emblem.NEED_STONE_X10)
             {
                 pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_STONE));
                 return true;
             }
             else
             {
-                DEF.USE_STONE(-20000);
+                DEF.USE_STONE(-pop_emblem.NEED_STONE_X10);
             }
         }
         else
         {
             if (m_GetCount == 10)
             {
-                if (DEF.JEWEL < 2000)
+                if (DEF.JEWEL < pop_emblem.NEED_RUBY_X10)
                 {
                     pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
                     return true;
                 }
                 else
                 {
-                    DEF.USE_JEWEL(-2000);
+                    DEF.USE_JEWEL(-pop_emblem.NEED_RUBY_X10);
                 }
             }
             else
             {
-                if (DEF.JEWEL < 20000)
+                if (DEF.JEWEL < pop_emblem.NEED_RUBY_X100)
                 {
                     pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
                     return true;
                 }
                 else
                 {
-                    DEF.USE_JEWEL(-20000);
+                    DEF.USE_JEWEL(-pop_emblem.NEED_RUBY_X100);
                 }
             }
         }
