@@ -183,11 +183,11 @@ public class pop_ring_get : MonoBehaviour
 
             if (m_GetCount == 10)
             {
-                m_ButtonCashText.text = DEF_UTILITY.GetMoneyText(500);
+                m_ButtonCashText.text = DEF_UTILITY.GetMoneyText(pop_ring.NEED_RUBY_X10);
             }
             else
             {
-                m_ButtonCashText.text = DEF_UTILITY.GetMoneyText(5000);
+                m_ButtonCashText.text = DEF_UTILITY.GetMoneyText(pop_ring.NEED_RUBY_X100);
             }
         }
         else
@@ -260,22 +260,22 @@ public class pop_ring_get : MonoBehaviour
         }
         else if (m_GetCount == 10)
         {
-            if (DEF.JEWEL < 500)
+            if (DEF.JEWEL < pop_ring.NEED_RUBY_X10)
             {
                 pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
                 return true;
             }
             // Costs are passed to USE_JEWEL as negative amounts.
-            DEF.USE_JEWEL(-500);
+            DEF.USE_JEWEL(-pop_ring.NEED_RUBY_X10);
         }
         else
         {
-            if (DEF.JEWEL < 5000)
+            if (DEF.JEWEL < pop_ring.NEED_RUBY_X100)
             {
                 pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
                 return true;
             }
-            DEF.USE_JEWEL(-5000);
+            DEF.USE_JEWEL(-pop_ring.NEED_RUBY_X100);
         }
         return false;
     }
