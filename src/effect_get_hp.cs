@@ -27,7 +27,7 @@ public	class	effect_get_hp : MonoBehaviour {
 			m_Path[3]	= m_LastPosition;
 			m_Path[4]	= m_DirectEnd;
 			
-			m_Text.text = DEF_UTILITY.GetMoneyText((ScottGarland.BigInteger)nCount);
+			m_Text.text = DEF_UTILITY.GetMoneyText(nCount);
 
 			LeanTween.moveSplineLocal( gameObject, m_Path, 1f).setEaseInOutSine().setOrientToPath2d(true).setOnComplete(() => {
 				gameObject.SetActive(false);
