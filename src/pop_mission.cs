@@ -64,15 +64,15 @@ public class pop_mission : MonoBehaviour
 		m_TempStr.Append(DEF.MISSION_STOP_LEVEL + 1);
 		m_TextMissionSTOPLevel.text = m_TempStr.ToString();
 		m_TextMissionSTOPGold.text = DEF.GetMoneyText(DEF_Balance.STOP_MISSON_REWARD(DEF.MISSION_STOP_LEVEL));
-		int check = DEF.MISSION_STOP_COUNT;
+		int progress = DEF.MISSION_STOP_COUNT;
 		int max = DEF_Balance.STOP_MISSON_MAX_COUT(DEF.MISSION_STOP_LEVEL);
 		// Clamp only the shown progress so an overshoot reads "max / max"; the real count stays
 		// unclamped for the claim check.
-		check = check > max ? max : check;
+		progress = progress > max ? max : progress;
 		m_TempStr.Remove(0, m_TempStr.Length);
 		m_TempStr.Append(DEF_Language.GetRealtime(DEF_Language.REALTIME.WORD_SELL));
 		m_TempStr.Append(" ( ");
-		m_TempStr.Append(check);
+		m_TempStr.Append(progress);
 		m_TempStr.Append(" / ");
 		m_TempStr.Append(max);
 		m_TempStr.Append(" )");
@@ -95,13 +95,13 @@ public class pop_mission : MonoBehaviour
 		m_TextMissionFAILLevel.text = m_TempStr.ToString();
 		m_TextMissionFAILGold.text = DEF.GetMoneyText(DEF_Balance.FAIL_MISSON_REWARD(DEF.MISSION_FAIL_LEVEL));
 		// Same layout as the sell panel, reading the fail counters.
-		check = DEF.MISSION_FAIL_COUNT;
+		progress = DEF.MISSION_FAIL_COUNT;
 		max = DEF_Balance.FAIL_MISSON_MAX_COUT(DEF.MISSION_FAIL_LEVEL);
-		check = check > max ? max : check;
+		progress = progress > max ? max : progress;
 		m_TempStr.Remove(0, m_TempStr.Length);
 		m_TempStr.Append(DEF_Language.GetRealtime(DEF_Language.REALTIME.WORD_FAIL));
 		m_TempStr.Append(" ( ");
-		m_TempStr.Append(check);
+		m_TempStr.Append(progress);
 		m_TempStr.Append(" / ");
 		m_TempStr.Append(max);
 		m_TempStr.Append(" )");
