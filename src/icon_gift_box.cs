@@ -25,11 +25,11 @@ public class icon_gift_box : MonoBehaviour
 	public void Refresh( string nPacket )
 	{
 		gameObject.SetActive( true );
-		string[] Temp 	= nPacket.Split('#');
-		m_Number		= Temp[0];
-		m_Jewel			= ( pop_gift_box.GIFT )int.Parse( Temp[1] );
-		m_Count			= int.Parse( Temp[2] );
-		m_Text			= Temp[3];
+		string[] fields 	= nPacket.Split('#');
+		m_Number		= fields[0];
+		m_Jewel			= ( pop_gift_box.GIFT )int.Parse( fields[1] );
+		m_Count			= int.Parse( fields[2] );
+		m_Text			= fields[3];
 	
 		// Both icons are hidden first, so a type other than JEWEL or COIN shows neither.
 		m_IconCoin.gameObject.SetActive( false );
