@@ -88,7 +88,7 @@ public class icon_emblem : MonoBehaviour
 			if( m_EffectTimer < 20 )
 			{
 				int nAlpha = m_EffectTimer * 10;
-				DEF_UTILITY.SetImageColor( m_ImageEffect , 255.0f , 255.0f , 255.0f , ( float )nAlpha );
+				DEF_UTILITY.SetImageColor( m_ImageEffect , 255.0f , 255.0f , 255.0f , nAlpha );
 			}
 			else if( m_EffectTimer < 40 )
 			{
@@ -97,7 +97,7 @@ public class icon_emblem : MonoBehaviour
 				{
 					nAlpha = 0;
 				}
-				DEF_UTILITY.SetImageColor( m_ImageEffect , 255.0f , 255.0f , 255.0f , ( float )nAlpha );
+				DEF_UTILITY.SetImageColor( m_ImageEffect , 255.0f , 255.0f , 255.0f , nAlpha );
 			}
 		}
 	}
