@@ -71,7 +71,7 @@ public class icon_ring : MonoBehaviour
 			if( m_EffectTimer < 20 )
 			{
 				int nAlpha = m_EffectTimer * 10;
-				DEF_UTILITY.SetImageColor( m_ImageEffect , 255.0f , 255.0f , 255.0f , ( float )nAlpha );
+				DEF_UTILITY.SetImageColor( m_ImageEffect , 255.0f , 255.0f , 255.0f , nAlpha );
 			}
 			else if( m_EffectTimer < 40 )
 			{
@@ -80,7 +80,7 @@ public class icon_ring : MonoBehaviour
 				{
 					nAlpha = 0;
 				}
-				DEF_UTILITY.SetImageColor( m_ImageEffect , 255.0f , 255.0f , 255.0f , ( float )nAlpha );
+				DEF_UTILITY.SetImageColor( m_ImageEffect , 255.0f , 255.0f , 255.0f , nAlpha );
 			}
 		}
 	}
