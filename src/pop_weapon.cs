@@ -433,21 +433,21 @@ public class pop_weapon : MonoBehaviour
         
         int		nLV;
         
-        // The stored level is cast to int and compared with MAX_LEVEL. Once the level reaches or
+        // The stored level is compared with MAX_LEVEL. Once the level reaches or
         // passes the maximum, that upgrade's cost label is hidden.
-        nLV	 = (int)DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.START];
+        nLV	 = DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.START];
         if( DEF_UPGRADE.MAX_LEVEL( DEF_UPGRADE.COSTUME.START ) <= nLV) { DEF_UTILITY.GameObjectSetEnable( m_TextStartCoin.gameObject ,		false); }
         
-        nLV	 = (int)DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.JUMP_RATE];
+        nLV	 = DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.JUMP_RATE];
         if( DEF_UPGRADE.MAX_LEVEL( DEF_UPGRADE.COSTUME.JUMP_RATE ) <= nLV) { DEF_UTILITY.GameObjectSetEnable( m_TextJump2RateCoin.gameObject ,	false); }
         
-        nLV	 = (int)DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.DOUBLE_JUMP_RATE];
+        nLV	 = DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.DOUBLE_JUMP_RATE];
         if( DEF_UPGRADE.MAX_LEVEL( DEF_UPGRADE.COSTUME.DOUBLE_JUMP_RATE ) <= nLV) { DEF_UTILITY.GameObjectSetEnable( m_TextJump3RateCoin.gameObject ,	false); }
         
-        nLV	 = (int)DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.GET_RATE];
+        nLV	 = DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.GET_RATE];
         if( DEF_UPGRADE.MAX_LEVEL( DEF_UPGRADE.COSTUME.GET_RATE ) <= nLV) { DEF_UTILITY.GameObjectSetEnable( m_TextGetx2RateCoin.gameObject ,	false); }
         
-        nLV	 = (int)DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.DOUBLE_GET_RATE];
+        nLV	 = DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.DOUBLE_GET_RATE];
         if( DEF_UPGRADE.MAX_LEVEL( DEF_UPGRADE.COSTUME.DOUBLE_GET_RATE ) <= nLV) { DEF_UTILITY.GameObjectSetEnable( m_TextGetx3RateCoin.gameObject ,	false); }
     }
 
