@@ -141,9 +141,9 @@ public class pop_send_gift_to_cashknight : MonoBehaviour
         }
     }
 
-    public void Init(pop_cashknight nPageInfomation)
+    public void Init(pop_cashknight nPOPCashknight)
     {
-        m_POPCashknight = nPageInfomation;
+        m_POPCashknight = nPOPCashknight;
 
         m_Motion = transform.Find("pop").GetComponent<Move>();
 
