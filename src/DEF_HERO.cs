@@ -83,23 +83,23 @@ public class DEF_HERO {
 	}
 	// 아이템 획득 가능 층수
 	public static int ACCQUIRE_ITEM_LEVEL {
-		get { return DEF.UPGRADE_LEVEL_COSTUME[0]; }
+		get { return DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.START]; }
 	}
 	// 소환사 아이템 또는 점프 성공시
 	public static int GET_RATE_COSTUME {
 		get {
-			return 20 + (DEF.UPGRADE_LEVEL_COSTUME[3] * 2);
+			return 20 + (DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.GET_RATE] * 2);
 		}
 	}
 	public static int GET_RATE_COSTUME_DOUBLE {
-		get { return DEF.UPGRADE_LEVEL_COSTUME[4] * 2; }
+		get { return DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.DOUBLE_GET_RATE] * 2; }
 	}
 	// 점프 성공
 	public static int GET_RATE_FOR_MAKING_JUMP {
-		get { return DEF.UPGRADE_LEVEL_COSTUME[1] * 2; }
+		get { return DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.JUMP_RATE] * 2; }
 	}
 	public static int GET_RATE_FOR_MAKING_JUMP_DOUBLE { // 점프 성공
-		get { return DEF.UPGRADE_LEVEL_COSTUME[2] * 2; }
+		get { return DEF.UPGRADE_LEVEL_COSTUME[(int)DEF_UPGRADE.COSTUME.DOUBLE_JUMP_RATE] * 2; }
 	}
 
 	public static int gCheckBsetSword = -1;
