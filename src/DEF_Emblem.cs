@@ -37,9 +37,9 @@ public class DEF_Emblem {
     public static int ENHANCE_PERCENT(int nIndex) {
         // Chance drops 10 points per plus level and floors at 10, e.g. plus 4 gives 60, plus 9 or
         // more gives 10.
-        int temp = 100 - (EMBLEM_PLUS(nIndex) * 10);
-        temp = temp < 10 ? 10 : temp;
-        return temp;
+        int nPercent = 100 - (EMBLEM_PLUS(nIndex) * 10);
+        nPercent = nPercent < 10 ? 10 : nPercent;
+        return nPercent;
     }
 
     public static string TEXT_INFO(int nIndex) {
