@@ -59,8 +59,8 @@ public class DEF_MONSTER
 	/// </summary>
 	public static int REWARD_RUBY(int nMonster)
 	{
-		int n = IMAGE_COUNT + (nMonster * 2);
-		n = (n > 100) ? 100 : n;
-		return n;
+		int nRuby = IMAGE_COUNT + (nMonster * 2);
+		nRuby = (nRuby > 100) ? 100 : nRuby;
+		return nRuby;
 	}
 }
