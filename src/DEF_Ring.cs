@@ -104,9 +104,9 @@ public class DEF_Ring
     /// </summary>
     public static int ABILITY_RING(RING nSort, bool nText)
     {
-        int nIndex = RING_PLUS((int)nSort);
+        int nLevel = RING_PLUS((int)nSort);
 
-        if(nIndex <= 0 && !nText) { return 0; }
+        if(nLevel <= 0 && !nText) { return 0; }
 
         int nPlus = 0;
 
@@ -117,42 +117,42 @@ public class DEF_Ring
             // because i starts at 0.
             case RING.ATTACK:
                 nPlus = 50;
-                for(int i=0;i<nIndex;i++)
+                for(int i=0;i<nLevel;i++)
                 {
                     nPlus += 25 * i;
                 }
                 break;
             case RING.CRITICAL:
                 nPlus = 50;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 25 * i;
                 }
                 break;
             case RING.HP:
                 nPlus = 50;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 25 * i;
                 }
                 break;
             case RING.GOLD:
                 nPlus = 100;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 50 * i;
                 }
                 break;
             case RING.SUPER:
                 nPlus = 100;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 50 * i;
                 }
                 break;
             case RING.SWORD:
                 nPlus = 10;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 5 * i;
                 }
@@ -161,42 +161,42 @@ public class DEF_Ring
             // 3 gives 300 + 0 + 150 + 300 = 750.
             case RING.ATTACK_PLUS:
                 nPlus = 300;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 150 * i;
                 }
                 break;
             case RING.CRITICAL_PLUS:
                 nPlus = 300;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 150 * i;
                 }
                 break;
             case RING.HP_PLUS:
                 nPlus = 600;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 300 * i;
                 }
                 break;
             case RING.GOLD_PLUS:
                 nPlus = 600;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 300 * i;
                 }
                 break;
             case RING.SUPER_PLUS:
                 nPlus = 600;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 300 * i;
                 }
                 break;
             case RING.SWORD_PLUS:
                 nPlus = 60;
-                for (int i = 0; i < nIndex; i++)
+                for (int i = 0; i < nLevel; i++)
                 {
                     nPlus += 30 * i;
                 }
