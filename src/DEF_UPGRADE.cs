@@ -92,9 +92,9 @@ public class DEF_UPGRADE : MonoBehaviour
         {
             // Price of the next level grows linearly with no cap: at level 999 attack costs 2000 *
             // 1000 = 2,000,000 coins.
-            case FIELD.ATTACK: return (long)(2000 * (nLevel + 1));
-            case FIELD.CRITICAL: return (long)(2000 * (nLevel + 1));
-            case FIELD.CRITICAL_RATE: return (long)(5000 * (nLevel + 1));
+            case FIELD.ATTACK: return 2000 * (nLevel + 1);
+            case FIELD.CRITICAL: return 2000 * (nLevel + 1);
+            case FIELD.CRITICAL_RATE: return 5000 * (nLevel + 1);
             case FIELD.SPEED:
                 {
                     // Speed starts at 100 and rises 10 per level, capped at 500 from level 40 on;
