@@ -51,9 +51,9 @@ public class MyAdcolony : MonoBehaviour
             Debug.Log("[Adcolony] OnRequestInterstitialFailedWithZone : " + zoneId);
         };
 
-        Ads.OnConfigurationCompleted += (zoneId) =>
+        Ads.OnConfigurationCompleted += (zoneIds) =>
         {
-            Debug.Log("[Adcolony] OnConfigurationCompleted : " + zoneId.Count);
+            Debug.Log("[Adcolony] OnConfigurationCompleted : " + zoneIds.Count);
         };
 
         Ads.OnRequestInterstitial += (ad) =>
