@@ -796,8 +796,8 @@ public class page_game : MonoBehaviour
 		// running whenever FixedUpdate runs.
 		if ( this.gameObject.activeSelf )
 		{
-			m_TimeSkillSell.text = (DEF_UTILITY.TimeString( (BigInteger)DEF.SKILL_SELL_TIME ));
-			m_TimeSkillFail.text = (DEF_UTILITY.TimeString( (BigInteger)DEF.SKILL_FAIL_TIME ));
+			m_TimeSkillSell.text = (DEF_UTILITY.TimeString( DEF.SKILL_SELL_TIME ));
+			m_TimeSkillFail.text = (DEF_UTILITY.TimeString( DEF.SKILL_FAIL_TIME ));
 		}
 	}
 }
