@@ -77,19 +77,19 @@ public class page_infomation : MonoBehaviour
         m_TextSwordName.text = DEF_Language.SWORD_NAME[DEF.BEST_SWORD];
         m_TempStr.Remove(0, m_TempStr.Length);
         m_TempStr.Append("LV.");
-        m_TempStr.Append(DEF.UPGRADE_LEVEL[0] + 1);
+        m_TempStr.Append(DEF.UPGRADE_LEVEL[(int)DEF_Balance.SORT.SELL_PRICE] + 1);
         m_TextLevel[0].text = m_TempStr.ToString();
         m_TempStr.Remove(0, m_TempStr.Length);
         m_TempStr.Append("LV.");
-        m_TempStr.Append(DEF.UPGRADE_LEVEL[1] + 1);
+        m_TempStr.Append(DEF.UPGRADE_LEVEL[(int)DEF_Balance.SORT.FAIL_BONUS] + 1);
         m_TextLevel[1].text = m_TempStr.ToString();
         m_TempStr.Remove(0, m_TempStr.Length);
         m_TempStr.Append("LV.");
-        m_TempStr.Append(DEF.UPGRADE_LEVEL[2] + 1);
+        m_TempStr.Append(DEF.UPGRADE_LEVEL[(int)DEF_Balance.SORT.SUCCESS_RATE] + 1);
         m_TextLevel[2].text = m_TempStr.ToString();
         m_TempStr.Remove(0, m_TempStr.Length);
         m_TempStr.Append("LV.");
-        m_TempStr.Append(DEF.UPGRADE_LEVEL[3] + 1);
+        m_TempStr.Append(DEF.UPGRADE_LEVEL[(int)DEF_Balance.SORT.START_LEVEL] + 1);
         m_TextLevel[3].text = m_TempStr.ToString();
         m_TempStr.Remove(0, m_TempStr.Length);
         m_TempStr.Append("LV.");
@@ -437,13 +437,13 @@ public class page_infomation : MonoBehaviour
         }
         // Success rate and start level also turn off at their max levels, whatever the funds;
         // start level is checked against gems.
-        if (DEF.GOLD >= DEF_Balance.UPGRADE_GOLD_SUCCESS_RATE() && DEF.UPGRADE_LEVEL[2] < DEF_Balance.MAX_LEVEL_SUCCESS_RATE) {
+        if (DEF.GOLD >= DEF_Balance.UPGRADE_GOLD_SUCCESS_RATE() && DEF.UPGRADE_LEVEL[(int)DEF_Balance.SORT.SUCCESS_RATE] < DEF_Balance.MAX_LEVEL_SUCCESS_RATE) {
             m_ImageBuyButton[2].sprite = DEF_Sprite.gButtonON;
         }
         else {
             m_ImageBuyButton[2].sprite = DEF_Sprite.gButtonOFF;
         }
-        if (DEF.JEWEL >= DEF_Balance.UPGRADE_RUBY_START_LEVEL() && DEF.UPGRADE_LEVEL[3] < DEF_Balance.MAX_LEVEL_START_LEVEL) {
+        if (DEF.JEWEL >= DEF_Balance.UPGRADE_RUBY_START_LEVEL() && DEF.UPGRADE_LEVEL[(int)DEF_Balance.SORT.START_LEVEL] < DEF_Balance.MAX_LEVEL_START_LEVEL) {
             m_ImageBuyButton[3].sprite = DEF_Sprite.gButtonON;
         }
         else {
