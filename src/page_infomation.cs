@@ -131,7 +131,7 @@ public class page_infomation : MonoBehaviour
         m_TextNeedCoin[1].text = DEF.GetMoneyText(DEF_Balance.UPGRADE_GOLD_FAIL_BONUS());
         // This sentinel cost marks a maxed upgrade: the price is hidden and the max label shown.
         // OnClick_SuccessRate reads that label to block further buys.
-        if (DEF_Balance.UPGRADE_GOLD_SUCCESS_RATE() == (BigInteger)9999999999999999999ul) {
+        if (DEF_Balance.UPGRADE_GOLD_SUCCESS_RATE() == 9999999999999999999ul) {
             m_TextMaxSuccessRate.gameObject.SetActive(true);
             m_TextNeedCoin[2].gameObject.SetActive(false);
         }
@@ -141,7 +141,7 @@ public class page_infomation : MonoBehaviour
             m_TextNeedCoin[2].text = DEF.GetMoneyText(DEF_Balance.UPGRADE_GOLD_SUCCESS_RATE());
         }
 
-        if (DEF_Balance.UPGRADE_RUBY_START_LEVEL() == (BigInteger)9999999999999999999ul) {
+        if (DEF_Balance.UPGRADE_RUBY_START_LEVEL() == 9999999999999999999ul) {
             m_TextMaxStartLevel.gameObject.SetActive(true);
             m_TextNeedCoin[3].gameObject.SetActive(false);
         }
