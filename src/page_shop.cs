@@ -216,8 +216,7 @@ public class page_shop : MonoBehaviour {
             this.m_FreeVideoCoinCount.text = this.m_TempStr.ToString();
 
             // The gauge shows count/10; 4 videos fill it to 0.4.
-            float tGage = (float)DEF.VIDEO_FREEGOLD_COUNT / 10.0f;
-            this.m_FreeVideoCoinGage.fillAmount = tGage;
+            this.m_FreeVideoCoinGage.fillAmount = (float)DEF.VIDEO_FREEGOLD_COUNT / 10.0f;
         }
     }
     private void RefreshFreeGold() {
