@@ -47,12 +47,10 @@ public class page_intro : MonoBehaviour {
         int nLoop = m_Timer % 100;
 
         if (nLoop < 50) {
-            float nC = 255 - (nLoop * 5);
-            DEF_UTILITY.SetTextColor(m_TextTouch, 0, 210, 255, nC);
+            DEF_UTILITY.SetTextColor(m_TextTouch, 0, 210, 255, 255 - (nLoop * 5));
         }
         else {
-            float nC = ((nLoop - 50) * 5);
-            DEF_UTILITY.SetTextColor(m_TextTouch, 0, 210, 255, nC);
+            DEF_UTILITY.SetTextColor(m_TextTouch, 0, 210, 255, (nLoop - 50) * 5);
         }
     }
 }
