@@ -22,8 +22,8 @@ public class DEF
     public static int VIDEO_FREEGOLD_COUNT = 0;
     public static int VIDEO_FREEGOLD_TIME = 0;
 
-    public static long USE_TOTAL_CASH = 0;
     public static long USE_TOTAL_GOLD = 0;
+    public static long USE_TOTAL_CASH = 0;
 
     /// <summary>
     /// Set by GetMoneyText to the last value it formatted and overwritten on every call.
@@ -56,8 +56,8 @@ public class DEF
     }
 
     /// <summary>
-    /// Adds nCount to gold, so a negative nCount spends it. A spend is counted in USE_TOTAL_CASH,
-    /// not USE_TOTAL_GOLD. BigInteger.ToInt64 needs nCount to fit in a long even when the balance
+    /// Adds nCount to gold, so a negative nCount spends it. A spend is counted in USE_TOTAL_GOLD,
+    /// not USE_TOTAL_CASH. BigInteger.ToInt64 needs nCount to fit in a long even when the balance
     /// does not.
     /// </summary>
     public static void USE_GOLD(BigInteger nCount)
@@ -68,7 +68,7 @@ public class DEF
         {
             // Subtracting a negative amount makes the running total grow, e.g. nCount = -300 adds
             // 300.
-            USE_TOTAL_CASH -= BigInteger.ToInt64(nCount);
+            USE_TOTAL_GOLD -= BigInteger.ToInt64(nCount);
         }
     }
 
@@ -79,7 +79,7 @@ public class DEF
     }
 
     /// <summary>
-    /// Adds nCount to jewels; a negative nCount spends them and is counted in USE_TOTAL_GOLD.
+    /// Adds nCount to jewels; a negative nCount spends them and is counted in USE_TOTAL_CASH.
     /// </summary>
     public static void USE_JEWEL(BigInteger nCount)
     {
@@ -87,7 +87,7 @@ public class DEF
 
         if (nCount < 0)
         {
-            USE_TOTAL_GOLD -= BigInteger.ToInt64(nCount);
+            USE_TOTAL_CASH -= BigInteger.ToInt64(nCount);
         }
     }
 
@@ -140,7 +140,7 @@ public class DEF
     }
 
     /// <summary>
-    /// Adds nCount to stones; as in USE_GOLD, a spend is counted in USE_TOTAL_CASH.
+    /// Adds nCount to stones; as in USE_GOLD, a spend is counted in USE_TOTAL_GOLD.
     /// </summary>
     public static void USE_STONE(BigInteger nCount)
     {
@@ -148,7 +148,7 @@ public class DEF
 
         if (nCount < 0)
         {
-            USE_TOTAL_CASH -= BigInteger.ToInt64(nCount);
+            USE_TOTAL_GOLD -= BigInteger.ToInt64(nCount);
         }
     }
     
@@ -363,9 +363,9 @@ public class DEF
         gTempStr.Append(SETTING_SOUND.ToString());
         gTempStr.Append("+");
 
-        gTempStr.Append(USE_TOTAL_CASH.ToString());
-        gTempStr.Append("+");
         gTempStr.Append(USE_TOTAL_GOLD.ToString());
+        gTempStr.Append("+");
+        gTempStr.Append(USE_TOTAL_CASH.ToString());
         gTempStr.Append("+");
 
         gTempStr.Append(CLOUD_SAVED_ID);
@@ -569,9 +569,9 @@ public class DEF
         SETTING_SOUND = int.Parse(splitResult[nStackIndex]);
         ++nStackIndex;
 
-        USE_TOTAL_CASH = long.Parse(splitResult[nStackIndex]);
-        ++nStackIndex;
         USE_TOTAL_GOLD = long.Parse(splitResult[nStackIndex]);
+        ++nStackIndex;
+        USE_TOTAL_CASH = long.Parse(splitResult[nStackIndex]);
         ++nStackIndex;
 
         CLOUD_SAVED_ID = splitResult[nStackIndex];

@@ -243,10 +243,8 @@ public class RootInit : MonoBehaviour
 		_Form.AddField("upcount",	DEF.CHECK_GO_COUNT.ToString());
 		_Form.AddField("sword",		DEF.BEST_SWORD.ToString());
 		_Form.AddField("monster",   DEF.MONSTER.ToString());
-		// These fields use the other totals: usecash carries USE_TOTAL_GOLD and usegold carries
-		// USE_TOTAL_CASH.
-		_Form.AddField("usecash",   DEF.USE_TOTAL_GOLD.ToString());
-        _Form.AddField("usegold", DEF.USE_TOTAL_CASH.ToString());
+		_Form.AddField("usecash",   DEF.USE_TOTAL_CASH.ToString());
+        _Form.AddField("usegold", DEF.USE_TOTAL_GOLD.ToString());
 
 		WWW _Web = new WWW("https://api.game-server.example/sc_excalibur_userinfo", _Form);
 		// Only a network error skips the reply (UPGRADE$ and BLOCK$ replies fail the "OK$" check

@@ -295,10 +295,10 @@ public class CollectionShopTests : IDisposable
         Assert.Equal(Says("ALERT_LESS_STONE"), Alert());
         Assert.Equal("1999", DEF.STONE.ToString());
         DEF.gStone = new BigInteger(2000);
-        long used = DEF.USE_TOTAL_CASH;
+        long used = DEF.USE_TOTAL_GOLD;
         Play.Tap(Up, "OnClick_Enchance");
         Assert.Equal("0", DEF.STONE.ToString());
-        Assert.Equal(used + 2000, DEF.USE_TOTAL_CASH);
+        Assert.Equal(used + 2000, DEF.USE_TOTAL_GOLD);
         Assert.Equal(9, DEF.gEMBLEM_PLUS[0]);
 
         // The top tier has no next tier to merge into: nothing is taken.

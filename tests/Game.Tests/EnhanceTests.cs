@@ -51,7 +51,7 @@ public class EnhanceTests : IDisposable
         Assert.Equal("100", Gold);
         Assert.Equal("4,000", Upg("success", "coin"));
         Assert.Equal("+0.2%", Upg("success", "title"));
-        Assert.Equal(2500, DEF.USE_TOTAL_CASH); // coins spent are reported as usegold
+        Assert.Equal(2500, DEF.USE_TOTAL_GOLD); // coins spent are reported as usegold
 
         Play.Tap(I, "OnClick_FailBonus");
         Assert.True(Play.Shown("Canvas/pop_alert"));
@@ -69,7 +69,7 @@ public class EnhanceTests : IDisposable
         DEF.UPGRADE_LEVEL[3] = 79;
         Play.Tap(I, "OnClick_StartLevel");
         Assert.Equal("200", Gems);
-        Assert.Equal(3000, DEF.USE_TOTAL_GOLD);
+        Assert.Equal(3000, DEF.USE_TOTAL_CASH);
         Assert.Equal("LV.81", Upg("start", "title"));
         Assert.True(Play.Shown(I + "/pop/upgrade_list/start/pop/max"));
         Assert.False(Play.Shown(I + "/pop/upgrade_list/start/pop/coin"));
