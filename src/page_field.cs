@@ -541,83 +541,83 @@ public class page_field : MonoBehaviour {
 
       effect_get_coin.gameObject.SetActive(false);
       effect_get_jewel effect_get_jewel = this.transform.Find("effect_get_jewel").GetComponent<effect_get_jewel>();
-      for (int j = 0; j < this.m_EffectGetJewel.Length; j++) {
-         this.m_EffectGetJewel[j] = UnityEngine.Object.Instantiate<effect_get_jewel>(effect_get_jewel, effect_get_jewel.transform.parent);
-         this.m_EffectGetJewel[j].transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-         this.m_EffectGetJewel[j].gameObject.SetActive(false);
-         this.m_EffectGetJewel[j].Init(this);
+      for (int i = 0; i < this.m_EffectGetJewel.Length; i++) {
+         this.m_EffectGetJewel[i] = UnityEngine.Object.Instantiate<effect_get_jewel>(effect_get_jewel, effect_get_jewel.transform.parent);
+         this.m_EffectGetJewel[i].transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
+         this.m_EffectGetJewel[i].gameObject.SetActive(false);
+         this.m_EffectGetJewel[i].Init(this);
       }
 
       effect_get_jewel.gameObject.SetActive(false);
       effect_get_weapon effect_get_weapon = this.transform.Find("effect_get_weapon").GetComponent<effect_get_weapon>();
-      for (int k = 0; k < this.m_EffectGetWeapon.Length; k++) {
-         this.m_EffectGetWeapon[k] = UnityEngine.Object.Instantiate<effect_get_weapon>(effect_get_weapon, effect_get_weapon.transform.parent);
-         this.m_EffectGetWeapon[k].transform.localScale = new Vector3(1f, 1f, 1f);
-         this.m_EffectGetWeapon[k].gameObject.SetActive(false);
-         this.m_EffectGetWeapon[k].Init(this);
+      for (int i = 0; i < this.m_EffectGetWeapon.Length; i++) {
+         this.m_EffectGetWeapon[i] = UnityEngine.Object.Instantiate<effect_get_weapon>(effect_get_weapon, effect_get_weapon.transform.parent);
+         this.m_EffectGetWeapon[i].transform.localScale = new Vector3(1f, 1f, 1f);
+         this.m_EffectGetWeapon[i].gameObject.SetActive(false);
+         this.m_EffectGetWeapon[i].Init(this);
       }
 
       effect_get_weapon.gameObject.SetActive(false);
       effect_get_coin_count effect_get_coin_count = this.transform.Find("effect_get_coin_count").GetComponent<effect_get_coin_count>();
-      for (int l = 0; l < this.m_EffectGetCoinCount.Length; l++) {
-         this.m_EffectGetCoinCount[l] = UnityEngine.Object.Instantiate<effect_get_coin_count>(effect_get_coin_count, effect_get_coin_count.transform.parent);
-         this.m_EffectGetCoinCount[l].transform.localScale = new Vector3(1f, 1f, 1f);
-         this.m_EffectGetCoinCount[l].gameObject.SetActive(false);
-         this.m_EffectGetCoinCount[l].Init(this);
+      for (int i = 0; i < this.m_EffectGetCoinCount.Length; i++) {
+         this.m_EffectGetCoinCount[i] = UnityEngine.Object.Instantiate<effect_get_coin_count>(effect_get_coin_count, effect_get_coin_count.transform.parent);
+         this.m_EffectGetCoinCount[i].transform.localScale = new Vector3(1f, 1f, 1f);
+         this.m_EffectGetCoinCount[i].gameObject.SetActive(false);
+         this.m_EffectGetCoinCount[i].Init(this);
       }
 
       effect_get_coin_count.gameObject.SetActive(false);
       effect_damage effect_damage = this.transform.Find("effect_damage").GetComponent<effect_damage>();
-      for (int m = 0; m < this.m_EffectDamageToMonster.Length; m++) {
-         this.m_EffectDamageToMonster[m] = UnityEngine.Object.Instantiate<effect_damage>(effect_damage, effect_damage.transform.parent);
-         this.m_EffectDamageToMonster[m].transform.localScale = new Vector3(1f, 1f, 1f);
-         this.m_EffectDamageToMonster[m].gameObject.SetActive(false);
-         this.m_EffectDamageToMonster[m].Init(this);
+      for (int i = 0; i < this.m_EffectDamageToMonster.Length; i++) {
+         this.m_EffectDamageToMonster[i] = UnityEngine.Object.Instantiate<effect_damage>(effect_damage, effect_damage.transform.parent);
+         this.m_EffectDamageToMonster[i].transform.localScale = new Vector3(1f, 1f, 1f);
+         this.m_EffectDamageToMonster[i].gameObject.SetActive(false);
+         this.m_EffectDamageToMonster[i].Init(this);
       }
 
       effect_damage.gameObject.SetActive(false);
       effect_damage_hero effect_damage_hero = this.transform.Find("effect_damage_hero").GetComponent<effect_damage_hero>();
-      for (int n = 0; n < this.m_EffectDamageToHero.Length; n++) {
-         this.m_EffectDamageToHero[n] = UnityEngine.Object.Instantiate<effect_damage_hero>(effect_damage_hero, effect_damage_hero.transform.parent);
-         this.m_EffectDamageToHero[n].transform.localScale = new Vector3(1f, 1f, 1f);
-         this.m_EffectDamageToHero[n].gameObject.SetActive(false);
-         this.m_EffectDamageToHero[n].Init(this);
+      for (int i = 0; i < this.m_EffectDamageToHero.Length; i++) {
+         this.m_EffectDamageToHero[i] = UnityEngine.Object.Instantiate<effect_damage_hero>(effect_damage_hero, effect_damage_hero.transform.parent);
+         this.m_EffectDamageToHero[i].transform.localScale = new Vector3(1f, 1f, 1f);
+         this.m_EffectDamageToHero[i].gameObject.SetActive(false);
+         this.m_EffectDamageToHero[i].Init(this);
       }
 
       effect_damage_hero.gameObject.SetActive(false);
       effect_miss_hero effect_miss_hero = this.transform.Find("effect_miss_hero").GetComponent<effect_miss_hero>();
-      for (int num = 0; num < this.m_EffectMissToHero.Length; num++) {
-         this.m_EffectMissToHero[num] = UnityEngine.Object.Instantiate<effect_miss_hero>(effect_miss_hero, effect_miss_hero.transform.parent);
-         this.m_EffectMissToHero[num].transform.localScale = new Vector3(1f, 1f, 1f);
-         this.m_EffectMissToHero[num].gameObject.SetActive(false);
-         this.m_EffectMissToHero[num].Init(this);
+      for (int i = 0; i < this.m_EffectMissToHero.Length; i++) {
+         this.m_EffectMissToHero[i] = UnityEngine.Object.Instantiate<effect_miss_hero>(effect_miss_hero, effect_miss_hero.transform.parent);
+         this.m_EffectMissToHero[i].transform.localScale = new Vector3(1f, 1f, 1f);
+         this.m_EffectMissToHero[i].gameObject.SetActive(false);
+         this.m_EffectMissToHero[i].Init(this);
       }
 
       effect_miss_hero.gameObject.SetActive(false);
       effect_get_hp effect_get_hp = this.transform.Find("effect_get_hp").GetComponent<effect_get_hp>();
-      for (int num2 = 0; num2 < this.m_EffectGetHP.Length; num2++) {
-         this.m_EffectGetHP[num2] = UnityEngine.Object.Instantiate<effect_get_hp>(effect_get_hp, effect_get_hp.transform.parent);
-         this.m_EffectGetHP[num2].transform.localScale = new Vector3(1f, 1f, 1f);
-         this.m_EffectGetHP[num2].gameObject.SetActive(false);
-         this.m_EffectGetHP[num2].Init(this);
+      for (int i = 0; i < this.m_EffectGetHP.Length; i++) {
+         this.m_EffectGetHP[i] = UnityEngine.Object.Instantiate<effect_get_hp>(effect_get_hp, effect_get_hp.transform.parent);
+         this.m_EffectGetHP[i].transform.localScale = new Vector3(1f, 1f, 1f);
+         this.m_EffectGetHP[i].gameObject.SetActive(false);
+         this.m_EffectGetHP[i].Init(this);
       }
 
       effect_get_hp.gameObject.SetActive(false);
       effect_absorb_hero effect_absorb_hero = this.transform.Find("effect_absorb_hero").GetComponent<effect_absorb_hero>();
-      for (int num3 = 0; num3 < this.m_EffectGetHPText.Length; num3++) {
-         this.m_EffectGetHPText[num3] = UnityEngine.Object.Instantiate<effect_absorb_hero>(effect_absorb_hero, effect_absorb_hero.transform.parent);
-         this.m_EffectGetHPText[num3].transform.localScale = new Vector3(1f, 1f, 1f);
-         this.m_EffectGetHPText[num3].gameObject.SetActive(false);
-         this.m_EffectGetHPText[num3].Init(this);
+      for (int i = 0; i < this.m_EffectGetHPText.Length; i++) {
+         this.m_EffectGetHPText[i] = UnityEngine.Object.Instantiate<effect_absorb_hero>(effect_absorb_hero, effect_absorb_hero.transform.parent);
+         this.m_EffectGetHPText[i].transform.localScale = new Vector3(1f, 1f, 1f);
+         this.m_EffectGetHPText[i].gameObject.SetActive(false);
+         this.m_EffectGetHPText[i].Init(this);
       }
 
       effect_absorb_hero.gameObject.SetActive(false);
       effect_get_coin_box effect_get_coin_box = this.transform.Find("effect_get_coin_box").GetComponent<effect_get_coin_box>();
-      for (int num4 = 0; num4 < this.m_EffectCoinBox.Length; num4++) {
-         this.m_EffectCoinBox[num4] = UnityEngine.Object.Instantiate<effect_get_coin_box>(effect_get_coin_box, effect_get_coin_box.transform.parent);
-         this.m_EffectCoinBox[num4].transform.localScale = new Vector3(1f, 1f, 1f);
-         this.m_EffectCoinBox[num4].gameObject.SetActive(false);
-         this.m_EffectCoinBox[num4].Init();
+      for (int i = 0; i < this.m_EffectCoinBox.Length; i++) {
+         this.m_EffectCoinBox[i] = UnityEngine.Object.Instantiate<effect_get_coin_box>(effect_get_coin_box, effect_get_coin_box.transform.parent);
+         this.m_EffectCoinBox[i].transform.localScale = new Vector3(1f, 1f, 1f);
+         this.m_EffectCoinBox[i].gameObject.SetActive(false);
+         this.m_EffectCoinBox[i].Init();
       }
 
       effect_get_coin_box.gameObject.SetActive(false);
