@@ -118,11 +118,11 @@ public class page_field : MonoBehaviour {
       } else {
          // Affordability is checked here and again in the button state. The confirm popup does the
          // actual spend.
-         long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.ATTACK);
-         if ((BigInteger)num > DEF.GOLD) {
+         long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.ATTACK);
+         if ((BigInteger)nNeed > DEF.GOLD) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_COIN));
          } else {
-            this.OpenConfirmPOP(DEF_UPGRADE.FIELD.ATTACK, num);
+            this.OpenConfirmPOP(DEF_UPGRADE.FIELD.ATTACK, nNeed);
          }
       }
    }
@@ -133,11 +133,11 @@ public class page_field : MonoBehaviour {
    /// </summary>
    public void Confirm_Upgrade_Attack() {
       MySound.GetInstance().Play("touch");
-      long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.ATTACK);
+      long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.ATTACK);
       if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.ATTACK)) {
          this.m_EffectAttack.gameObject.SetActive(true);
          this.m_EffectAttack.Play();
-         DEF.USE_GOLD((BigInteger)(-num));
+         DEF.USE_GOLD((BigInteger)(-nNeed));
          DEF.SAVE();
          this.RefreshUpgradeText();
       }
@@ -148,22 +148,22 @@ public class page_field : MonoBehaviour {
       if (this.m_BossInfo.gameObject.activeSelf) {
          pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
       } else {
-         long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL);
-         if ((BigInteger)num > DEF.GOLD) {
+         long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL);
+         if ((BigInteger)nNeed > DEF.GOLD) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_COIN));
          } else {
-            this.OpenConfirmPOP(DEF_UPGRADE.FIELD.CRITICAL, num);
+            this.OpenConfirmPOP(DEF_UPGRADE.FIELD.CRITICAL, nNeed);
          }
       }
    }
 
    public void Confirm_Upgrade_Critical() {
       MySound.GetInstance().Play("touch");
-      long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL);
+      long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL);
       if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.CRITICAL)) {
          this.m_EffectCritical.gameObject.SetActive(true);
          this.m_EffectCritical.Play();
-         DEF.USE_GOLD((BigInteger)(-num));
+         DEF.USE_GOLD((BigInteger)(-nNeed));
          DEF.SAVE();
          this.RefreshUpgradeText();
       }
@@ -177,11 +177,11 @@ public class page_field : MonoBehaviour {
          if (this.m_BossInfo.gameObject.activeSelf) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
          } else {
-            long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL_RATE);
-            if ((BigInteger)num > DEF.GOLD) {
+            long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL_RATE);
+            if ((BigInteger)nNeed > DEF.GOLD) {
                pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_COIN));
             } else {
-               this.OpenConfirmPOP(DEF_UPGRADE.FIELD.CRITICAL_RATE, num);
+               this.OpenConfirmPOP(DEF_UPGRADE.FIELD.CRITICAL_RATE, nNeed);
             }
          }
       }
@@ -189,11 +189,11 @@ public class page_field : MonoBehaviour {
 
    public void Confirm_Upgrade_Critical_Rate() {
       MySound.GetInstance().Play("touch");
-      long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL_RATE);
+      long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL_RATE);
       if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.CRITICAL_RATE)) {
          this.m_EffectCriticalRate.gameObject.SetActive(true);
          this.m_EffectCriticalRate.Play();
-         DEF.USE_GOLD((BigInteger)(-num));
+         DEF.USE_GOLD((BigInteger)(-nNeed));
          DEF.SAVE();
          this.RefreshUpgradeText();
       }
@@ -207,11 +207,11 @@ public class page_field : MonoBehaviour {
       if (this.m_BossInfo.gameObject.activeSelf) {
          pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
       } else if (!DEF_UPGRADE.IsMax(DEF_UPGRADE.FIELD.SPEED)) {
-         long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.SPEED);
-         if ((BigInteger)num > DEF.JEWEL) {
+         long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.SPEED);
+         if ((BigInteger)nNeed > DEF.JEWEL) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
          } else {
-            this.OpenConfirmPOP(DEF_UPGRADE.FIELD.SPEED, num);
+            this.OpenConfirmPOP(DEF_UPGRADE.FIELD.SPEED, nNeed);
          }
       }
    }
@@ -221,11 +221,11 @@ public class page_field : MonoBehaviour {
       // speed past its cap.
       if (DEF_UPGRADE.MAX_FIELD_LEVEL(DEF_UPGRADE.FIELD.SPEED) > DEF.UPGRADE_LEVEL_FIELD[3]) {
          MySound.GetInstance().Play("touch");
-         long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.SPEED);
+         long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.SPEED);
          if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.SPEED)) {
             this.m_EffectSpeed.gameObject.SetActive(true);
             this.m_EffectSpeed.Play();
-            DEF.USE_JEWEL((BigInteger)(-num));
+            DEF.USE_JEWEL((BigInteger)(-nNeed));
             DEF.SAVE();
             this.RefreshUpgradeText();
          }
@@ -237,22 +237,22 @@ public class page_field : MonoBehaviour {
       if (this.m_BossInfo.gameObject.activeSelf) {
          pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
       } else {
-         long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.HP);
-         if ((BigInteger)num > DEF.JEWEL) {
+         long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.HP);
+         if ((BigInteger)nNeed > DEF.JEWEL) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
          } else {
-            this.OpenConfirmPOP(DEF_UPGRADE.FIELD.HP, num);
+            this.OpenConfirmPOP(DEF_UPGRADE.FIELD.HP, nNeed);
          }
       }
    }
 
    public void Confirm_Upgrade_HP() {
       MySound.GetInstance().Play("touch");
-      long num = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.HP);
+      long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.HP);
       if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.HP)) {
          this.m_EffectHP.gameObject.SetActive(true);
          this.m_EffectHP.Play();
-         DEF.USE_JEWEL((BigInteger)(-num));
+         DEF.USE_JEWEL((BigInteger)(-nNeed));
          DEF.SAVE();
          this.RefreshUpgradeText();
       }
@@ -361,25 +361,25 @@ public class page_field : MonoBehaviour {
    /// 10 monsters.
    /// </summary>
    public void RefreshMonster(bool nBoss) {
-      int num = DEF.MONSTER;
-      num = ((num < 0) ? 0 : num);
+      int nMonster = DEF.MONSTER;
+      nMonster = ((nMonster < 0) ? 0 : nMonster);
       this.m_LevelMonster.text = "";
-      this.m_LevelMonsterInWaff.text = DEF_UTILITY.FORMAL_LEVEL(num + 1);
-      this.m_LevelMonsterInBoss.text = DEF_UTILITY.FORMAL_LEVEL(num + 1);
-      this.m_TextMonsterGold.text = DEF_UTILITY.GetMoneyText((BigInteger)DEF_MONSTER.REWARD_RUBY(num));
+      this.m_LevelMonsterInWaff.text = DEF_UTILITY.FORMAL_LEVEL(nMonster + 1);
+      this.m_LevelMonsterInBoss.text = DEF_UTILITY.FORMAL_LEVEL(nMonster + 1);
+      this.m_TextMonsterGold.text = DEF_UTILITY.GetMoneyText((BigInteger)DEF_MONSTER.REWARD_RUBY(nMonster));
       if (nBoss) {
-         this.m_ImageMonster.sprite = DEF_Sprite.gImageBoss[num % 10];
+         this.m_ImageMonster.sprite = DEF_Sprite.gImageBoss[nMonster % 10];
          this.m_BossInfo.gameObject.SetActive(true);
          this.m_HeroInfo.gameObject.SetActive(true);
          this.m_RewardInfo.gameObject.SetActive(true);
-         this.m_RewardInfoJewel.text = DEF_MONSTER.REWARD_RUBY(num).ToString();
+         this.m_RewardInfoJewel.text = DEF_MONSTER.REWARD_RUBY(nMonster).ToString();
          this.m_ButtonWaff.gameObject.SetActive(false);
          this.m_ButtonWaffTutorialArrow.gameObject.SetActive(false);
          this.m_IconGoldSaveBox.gameObject.SetActive(false);
          // m_LevelMonster.text was just cleared above, so the boss title is always empty here.
          this.m_TextBossTitle.text = this.m_LevelMonster.text;
-         this.m_BossHP = DEF_MONSTER.HP(num);
-         this.m_BossHPMax = DEF_MONSTER.HP(num);
+         this.m_BossHP = DEF_MONSTER.HP(nMonster);
+         this.m_BossHPMax = DEF_MONSTER.HP(nMonster);
          this.m_HeroHP = (BigInteger)DEF_HERO.HP;
          this.m_HeroHPMax = (BigInteger)DEF_HERO.HP;
          LeanTween.scale(this.m_Monster.gameObject, new Vector3(1.1f, 1.1f, 1.1f), 0.1f).setOnComplete(() => {
@@ -401,7 +401,7 @@ public class page_field : MonoBehaviour {
          this.m_TextHeroHP.text = DEF_UTILITY.ShortString(this.m_HeroHP.ToString());
          this.DamageFromMonster();
       } else {
-         this.m_ImageMonster.sprite = DEF_Sprite.gImageMonster[num % 10];
+         this.m_ImageMonster.sprite = DEF_Sprite.gImageMonster[nMonster % 10];
          this.m_ButtonWaff.gameObject.SetActive(true);
          this.m_ButtonWaffTutorialArrow.gameObject.SetActive(false);
          // The tutorial arrow on the boss button shows only for the first three monsters.
@@ -435,9 +435,9 @@ public class page_field : MonoBehaviour {
    private void MakeGetCoinEffectFromBox() {
       if (this.m_CountGetCoinEffectFromBox > 0) {
          this.m_CountGetCoinEffectFromBox++;
-         int num = this.m_CountGetCoinEffectFromBox / 10;
-         if (num < this.m_EffectCoinBox.Length) {
-            this.m_EffectCoinBox[num].Make();
+         int nIndex = this.m_CountGetCoinEffectFromBox / 10;
+         if (nIndex < this.m_EffectCoinBox.Length) {
+            this.m_EffectCoinBox[nIndex].Make();
          } else {
             this.m_CountGetCoinEffectFromBox = 0;
          }
@@ -867,13 +867,13 @@ public class page_field : MonoBehaviour {
          this.m_FrameMonster += Time.deltaTime;
          if (this.m_FrameMonster >= DEF_MONSTER.SPEED(DEF.MONSTER)) {
             this.m_FrameMonster = 0f;
-            int num = UnityEngine.Random.Range(0, 1001);
-            long num2 = DEF_MONSTER.ATTACK(DEF.MONSTER);
+            int nRoll = UnityEngine.Random.Range(0, 1001);
+            long nDamage = DEF_MONSTER.ATTACK(DEF.MONSTER);
             // The hero dodges when the roll (0 to 1000) falls below AVOID_RATE. Example:
             // AVOID_RATE 100 dodges about 10% of attacks.
-            if (num >= DEF_HERO.AVOID_RATE) {
-               this.m_HeroHP -= (BigInteger)num2;
-               this.MakeEffectDamageToHero(num2);
+            if (nRoll >= DEF_HERO.AVOID_RATE) {
+               this.m_HeroHP -= (BigInteger)nDamage;
+               this.MakeEffectDamageToHero(nDamage);
             } else {
                this.MakeEffectMissToHero();
             }
@@ -946,32 +946,32 @@ public class page_field : MonoBehaviour {
    /// granted either way.
    /// </summary>
    private void GetItem(bool nEffect) {
-      int num = DEF_MONSTER.GOLD(DEF.MONSTER);
+      int nGold = DEF_MONSTER.GOLD(DEF.MONSTER);
       // The coin boost adds a second base amount, doubling base gold before the ring bonuses are
       // applied.
       if (DEF.SKILL_COIN_TIME > 0) {
-         num += DEF_MONSTER.GOLD(DEF.MONSTER);
+         nGold += DEF_MONSTER.GOLD(DEF.MONSTER);
       }
 
       // Each gold ring bonus has a 10 in 1000 chance and adds a percentage. Integer division
       // rounds down. Example: 250 gold with a 30 bonus gives 325.
       if (UnityEngine.Random.Range(0, 1000) < 10) {
-         num += num * DEF_Ring.ABILITY_RING(DEF_Ring.RING.GOLD, false) / 100;
+         nGold += nGold * DEF_Ring.ABILITY_RING(DEF_Ring.RING.GOLD, false) / 100;
       }
 
       if (UnityEngine.Random.Range(0, 1000) < 10) {
-         num += num * DEF_Ring.ABILITY_RING(DEF_Ring.RING.GOLD_PLUS, false) / 100;
+         nGold += nGold * DEF_Ring.ABILITY_RING(DEF_Ring.RING.GOLD_PLUS, false) / 100;
       }
 
       // Gold piles in the save box only while the saved amount is below the box cap. Beyond
       // that, kills still show their effects but add no gold.
       if (DEF.SAVE_GOLD < DEF_HERO.GOLD_BOX_MAX) {
-         DEF.SAVE_GOLD += num;
+         DEF.SAVE_GOLD += nGold;
       }
 
       if (nEffect) {
          this.MakeEffectGetCoin();
-         this.MakeEffectGetCoinCount(num);
+         this.MakeEffectGetCoinCount(nGold);
       }
 
       // Once armed, the gem drops with a 20 in 1001 chance per kill, so it can take many kills
@@ -987,32 +987,32 @@ public class page_field : MonoBehaviour {
 
       // No gear drops while the gear popup is open.
       if (!this.m_POPWeapon.gameObject.activeSelf) {
-         int num2 = UnityEngine.Random.Range(0, 1001);
+         int nRoll = UnityEngine.Random.Range(0, 1001);
          // The gear slot (0 to 3) comes from the same roll as the drop chance. Each of the four
          // kinds can drop while the threshold allows.
-         int num3 = num2 % 4;
-         if (num2 < DEF_HERO.GET_RATE_COSTUME) {
-            DEF_WEAPON.ACCQUIRE_ITEM((DEF_WEAPON.WEAPON)num3, DEF_HERO.ACCQUIRE_ITEM_LEVEL);
+         int nSlot = nRoll % 4;
+         if (nRoll < DEF_HERO.GET_RATE_COSTUME) {
+            DEF_WEAPON.ACCQUIRE_ITEM((DEF_WEAPON.WEAPON)nSlot, DEF_HERO.ACCQUIRE_ITEM_LEVEL);
             // The gear boost grants a second copy of the same piece, but only the first is
             // recorded in the save info and shown as an effect.
             if (DEF.SKILL_WEAPON_TIME > 0) {
-               DEF_WEAPON.ACCQUIRE_ITEM((DEF_WEAPON.WEAPON)num3, DEF_HERO.ACCQUIRE_ITEM_LEVEL);
+               DEF_WEAPON.ACCQUIRE_ITEM((DEF_WEAPON.WEAPON)nSlot, DEF_HERO.ACCQUIRE_ITEM_LEVEL);
             }
 
-            pop_save_info.GET_COSTUME(num3);
+            pop_save_info.GET_COSTUME(nSlot);
             if (nEffect) {
-               this.MakeEffectGetWeapon((DEF_WEAPON.WEAPON)num3);
+               this.MakeEffectGetWeapon((DEF_WEAPON.WEAPON)nSlot);
             }
 
             // The double drop is a separate roll, only reached after a first drop, and can pick a
             // different slot.
-            int num4 = UnityEngine.Random.Range(0, 1001);
-            num3 = num4 % 4;
-            if (num4 < DEF_HERO.GET_RATE_COSTUME_DOUBLE) {
-               DEF_WEAPON.ACCQUIRE_ITEM((DEF_WEAPON.WEAPON)num3, DEF_HERO.ACCQUIRE_ITEM_LEVEL);
-               pop_save_info.GET_COSTUME(num3);
+            int nRollDouble = UnityEngine.Random.Range(0, 1001);
+            nSlot = nRollDouble % 4;
+            if (nRollDouble < DEF_HERO.GET_RATE_COSTUME_DOUBLE) {
+               DEF_WEAPON.ACCQUIRE_ITEM((DEF_WEAPON.WEAPON)nSlot, DEF_HERO.ACCQUIRE_ITEM_LEVEL);
+               pop_save_info.GET_COSTUME(nSlot);
                if (nEffect) {
-                  this.MakeEffectGetWeapon((DEF_WEAPON.WEAPON)num3);
+                  this.MakeEffectGetWeapon((DEF_WEAPON.WEAPON)nSlot);
                }
             }
          }
