@@ -119,7 +119,7 @@ public class page_field : MonoBehaviour {
          // Affordability is checked here and again in the button state. The confirm popup does the
          // actual spend.
          long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.ATTACK);
-         if ((BigInteger)nNeed > DEF.GOLD) {
+         if (nNeed > DEF.GOLD) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_COIN));
          } else {
             this.OpenConfirmPOP(DEF_UPGRADE.FIELD.ATTACK, nNeed);
@@ -137,7 +137,7 @@ public class page_field : MonoBehaviour {
       if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.ATTACK)) {
          this.m_EffectAttack.gameObject.SetActive(true);
          this.m_EffectAttack.Play();
-         DEF.USE_GOLD((BigInteger)(-nNeed));
+         DEF.USE_GOLD(-nNeed);
          DEF.SAVE();
          this.RefreshUpgradeText();
       }
@@ -149,7 +149,7 @@ public class page_field : MonoBehaviour {
          pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
       } else {
          long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL);
-         if ((BigInteger)nNeed > DEF.GOLD) {
+         if (nNeed > DEF.GOLD) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_COIN));
          } else {
             this.OpenConfirmPOP(DEF_UPGRADE.FIELD.CRITICAL, nNeed);
@@ -163,7 +163,7 @@ public class page_field : MonoBehaviour {
       if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.CRITICAL)) {
          this.m_EffectCritical.gameObject.SetActive(true);
          this.m_EffectCritical.Play();
-         DEF.USE_GOLD((BigInteger)(-nNeed));
+         DEF.USE_GOLD(-nNeed);
          DEF.SAVE();
          this.RefreshUpgradeText();
       }
@@ -178,7 +178,7 @@ public class page_field : MonoBehaviour {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
          } else {
             long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL_RATE);
-            if ((BigInteger)nNeed > DEF.GOLD) {
+            if (nNeed > DEF.GOLD) {
                pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_COIN));
             } else {
                this.OpenConfirmPOP(DEF_UPGRADE.FIELD.CRITICAL_RATE, nNeed);
@@ -193,7 +193,7 @@ public class page_field : MonoBehaviour {
       if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.CRITICAL_RATE)) {
          this.m_EffectCriticalRate.gameObject.SetActive(true);
          this.m_EffectCriticalRate.Play();
-         DEF.USE_GOLD((BigInteger)(-nNeed));
+         DEF.USE_GOLD(-nNeed);
          DEF.SAVE();
          this.RefreshUpgradeText();
       }
@@ -208,7 +208,7 @@ public class page_field : MonoBehaviour {
          pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
       } else if (!DEF_UPGRADE.IsMax(DEF_UPGRADE.FIELD.SPEED)) {
          long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.SPEED);
-         if ((BigInteger)nNeed > DEF.JEWEL) {
+         if (nNeed > DEF.JEWEL) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
          } else {
             this.OpenConfirmPOP(DEF_UPGRADE.FIELD.SPEED, nNeed);
@@ -225,7 +225,7 @@ public class page_field : MonoBehaviour {
          if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.SPEED)) {
             this.m_EffectSpeed.gameObject.SetActive(true);
             this.m_EffectSpeed.Play();
-            DEF.USE_JEWEL((BigInteger)(-nNeed));
+            DEF.USE_JEWEL(-nNeed);
             DEF.SAVE();
             this.RefreshUpgradeText();
          }
@@ -238,7 +238,7 @@ public class page_field : MonoBehaviour {
          pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
       } else {
          long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.HP);
-         if ((BigInteger)nNeed > DEF.JEWEL) {
+         if (nNeed > DEF.JEWEL) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
          } else {
             this.OpenConfirmPOP(DEF_UPGRADE.FIELD.HP, nNeed);
@@ -252,7 +252,7 @@ public class page_field : MonoBehaviour {
       if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.HP)) {
          this.m_EffectHP.gameObject.SetActive(true);
          this.m_EffectHP.Play();
-         DEF.USE_JEWEL((BigInteger)(-nNeed));
+         DEF.USE_JEWEL(-nNeed);
          DEF.SAVE();
          this.RefreshUpgradeText();
       }
@@ -311,10 +311,10 @@ public class page_field : MonoBehaviour {
    /// </summary>
    public void OnClick_UseSkill_ByCash_Confirm() {
       this.m_POPSkill.gameObject.SetActive(false);
-      if (DEF.JEWEL < (BigInteger)100) {
+      if (DEF.JEWEL < 100) {
          pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_LESS_CASH));
       } else {
-         DEF.USE_JEWEL((BigInteger)(-100));
+         DEF.USE_JEWEL(-100);
          if (this.m_POPSkillTextSpeed.gameObject.activeSelf) {
             page_field.gSkillSpeed = true;
          } else if (this.m_POPSkillTextGold.gameObject.activeSelf) {
@@ -366,7 +366,7 @@ public class page_field : MonoBehaviour {
       this.m_LevelMonster.text = "";
       this.m_LevelMonsterInWaff.text = DEF_UTILITY.FORMAL_LEVEL(nMonster + 1);
       this.m_LevelMonsterInBoss.text = DEF_UTILITY.FORMAL_LEVEL(nMonster + 1);
-      this.m_TextMonsterGold.text = DEF_UTILITY.GetMoneyText((BigInteger)DEF_MONSTER.REWARD_RUBY(nMonster));
+      this.m_TextMonsterGold.text = DEF_UTILITY.GetMoneyText(DEF_MONSTER.REWARD_RUBY(nMonster));
       if (nBoss) {
          this.m_ImageMonster.sprite = DEF_Sprite.gImageBoss[nMonster % 10];
          this.m_BossInfo.gameObject.SetActive(true);
@@ -380,8 +380,8 @@ public class page_field : MonoBehaviour {
          this.m_TextBossTitle.text = this.m_LevelMonster.text;
          this.m_BossHP = DEF_MONSTER.HP(nMonster);
          this.m_BossHPMax = DEF_MONSTER.HP(nMonster);
-         this.m_HeroHP = (BigInteger)DEF_HERO.HP;
-         this.m_HeroHPMax = (BigInteger)DEF_HERO.HP;
+         this.m_HeroHP = DEF_HERO.HP;
+         this.m_HeroHPMax = DEF_HERO.HP;
          LeanTween.scale(this.m_Monster.gameObject, new Vector3(1.1f, 1.1f, 1.1f), 0.1f).setOnComplete(() => {
             LeanTween.scale(this.m_Monster.gameObject, new Vector3(1f, 1f, 1f), 0.1f).setOnComplete(() => {
 
@@ -417,7 +417,7 @@ public class page_field : MonoBehaviour {
    }
 
    public void DrainMonsterHP() {
-      this.m_HeroHP += (BigInteger)this.m_DrainHP;
+      this.m_HeroHP += this.m_DrainHP;
       this.MakeEffectGetHPText(this.m_DrainHP);
       float num = DEF_UTILITY.Gage(this.m_HeroHP, this.m_HeroHPMax) * 0.95f;
       this.m_HeroGage.fillAmount = num;
@@ -815,7 +815,7 @@ public class page_field : MonoBehaviour {
          }
 
          this.m_BossHP -= this.tDamage;
-         if (this.tDamage > (BigInteger)0) {
+         if (this.tDamage > 0) {
             this.MakeEffectDamageToMonster(this.tDamage, isCritical);
             // The monster only shakes if no tween is already running on it, so rapid hits cannot
             // pile up offsets and drift its position.
@@ -846,7 +846,7 @@ public class page_field : MonoBehaviour {
          this.m_Count = 0;
          // Open the result popup before leaving the boss state. RefreshMonster(false) hides the
          // boss info, so later calls fall back to regular-monster behaviour.
-         if (this.m_BossHP <= (BigInteger)0) {
+         if (this.m_BossHP <= 0) {
             MySound.GetInstance().Play("result_success");
             this.m_POPResultBattle.Open(true);
             this.RefreshMonster(false);
@@ -872,7 +872,7 @@ public class page_field : MonoBehaviour {
             // The hero dodges when the roll (0 to 1000) falls below AVOID_RATE. Example:
             // AVOID_RATE 100 dodges about 10% of attacks.
             if (nRoll >= DEF_HERO.AVOID_RATE) {
-               this.m_HeroHP -= (BigInteger)nDamage;
+               this.m_HeroHP -= nDamage;
                this.MakeEffectDamageToHero(nDamage);
             } else {
                this.MakeEffectMissToHero();
@@ -898,7 +898,7 @@ public class page_field : MonoBehaviour {
             this.m_TextHeroHP.text = DEF_UTILITY.ShortString(this.m_HeroHP.ToString());
             // On defeat the boss state is cleared first, then the failure result is shown. This is
             // the reverse of the order used on victory.
-            if (this.m_HeroHP <= (BigInteger)0) {
+            if (this.m_HeroHP <= 0) {
                MySound.GetInstance().Play("result");
                this.RefreshMonster(false);
                this.m_POPResultBattle.Open(false);
@@ -978,7 +978,7 @@ public class page_field : MonoBehaviour {
       // after the 10 s wait.
       if (this.m_GetReadyRuby && UnityEngine.Random.Range(0, 1001) < 20) {
          this.m_GetReadyRuby = false;
-         DEF.USE_JEWEL((BigInteger)1);
+         DEF.USE_JEWEL(1);
          pop_save_info.SAVE_JEWEL++;
          if (nEffect) {
             this.MakeEffectGetJewel();
@@ -1075,31 +1075,31 @@ public class page_field : MonoBehaviour {
       DEF_UTILITY.GameObjectSetEnable(this.m_ButtonYetCriticalRate.gameObject, false);
       DEF_UTILITY.GameObjectSetEnable(this.m_ButtonYetSpeed.gameObject, false);
       DEF_UTILITY.GameObjectSetEnable(this.m_ButtonYetHP.gameObject, false);
-      if ((BigInteger)DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.ATTACK) > DEF.GOLD) {
+      if (DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.ATTACK) > DEF.GOLD) {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonYetAttack.gameObject, true);
       } else {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonBuyAttack.gameObject, true);
       }
 
-      if ((BigInteger)DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL) > DEF.GOLD) {
+      if (DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL) > DEF.GOLD) {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonYetCritical.gameObject, true);
       } else {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonBuyCritical.gameObject, true);
       }
 
-      if ((BigInteger)DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL_RATE) > DEF.GOLD) {
+      if (DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.CRITICAL_RATE) > DEF.GOLD) {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonYetCriticalRate.gameObject, true);
       } else {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonBuyCriticalRate.gameObject, true);
       }
 
-      if ((BigInteger)DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.SPEED) > DEF.JEWEL) {
+      if (DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.SPEED) > DEF.JEWEL) {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonYetSpeed.gameObject, true);
       } else {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonBuySpeed.gameObject, true);
       }
 
-      if ((BigInteger)DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.HP) > DEF.JEWEL) {
+      if (DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.HP) > DEF.JEWEL) {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonYetHP.gameObject, true);
       } else {
          DEF_UTILITY.GameObjectSetEnable(this.m_ButtonBuyHP.gameObject, true);
@@ -1379,9 +1379,9 @@ public class page_field : MonoBehaviour {
          }
 
          if (this.gameObject.activeSelf) {
-            this.m_TimeSkillSpeed.text = DEF_UTILITY.TimeString((BigInteger)DEF.SKILL_SPEED_TIME);
-            this.m_TimeSkillCoin.text = DEF_UTILITY.TimeString((BigInteger)DEF.SKILL_COIN_TIME);
-            this.m_TimeSkillWeapon.text = DEF_UTILITY.TimeString((BigInteger)DEF.SKILL_WEAPON_TIME);
+            this.m_TimeSkillSpeed.text = DEF_UTILITY.TimeString(DEF.SKILL_SPEED_TIME);
+            this.m_TimeSkillCoin.text = DEF_UTILITY.TimeString(DEF.SKILL_COIN_TIME);
+            this.m_TimeSkillWeapon.text = DEF_UTILITY.TimeString(DEF.SKILL_WEAPON_TIME);
          }
       }
    }
