@@ -678,10 +678,10 @@ public class page_field : MonoBehaviour {
             if (DEF_HERO.SPEED >= 0.35f) {
                this.GetItem(true);
             }
-         } else if ((int)UnityEngine.Random.Range(0, 1001) < DEF_HERO.ABSORB_RATE) {
+         } else if (UnityEngine.Random.Range(0, 1001) < DEF_HERO.ABSORB_RATE) {
             // The drain is a per-mille share of the monster's attack. Example: attack 500 and
             // ABSORB 200 give 500 * 200 / 1000 = 100 HP.
-            this.m_DrainHP = DEF_MONSTER.ATTACK(DEF.MONSTER) * (long)DEF_HERO.ABSORB / 1000L;
+            this.m_DrainHP = DEF_MONSTER.ATTACK(DEF.MONSTER) * DEF_HERO.ABSORB / 1000L;
             this.MakeEffectGetHP(this.m_DrainHP);
          }
 
@@ -740,7 +740,7 @@ public class page_field : MonoBehaviour {
             if (this.m_Frame >= DEF_HERO.SPEED) {
                this.m_Count = (int)(this.m_Frame / DEF_HERO.SPEED);
                this.m_Count = ((this.m_Count < 1) ? 1 : this.m_Count);
-               this.m_Frame -= DEF_HERO.SPEED * (float)this.m_Count;
+               this.m_Frame -= DEF_HERO.SPEED * this.m_Count;
                // With the page hidden, gold and items are still granted, just without animation or
                // effects.
                if (this.gameObject.activeSelf) {
