@@ -419,8 +419,7 @@ public class page_field : MonoBehaviour {
    public void DrainMonsterHP() {
       this.m_HeroHP += this.m_DrainHP;
       this.MakeEffectGetHPText(this.m_DrainHP);
-      float num = DEF_UTILITY.Gage(this.m_HeroHP, this.m_HeroHPMax) * 0.95f;
-      this.m_HeroGage.fillAmount = num;
+      this.m_HeroGage.fillAmount = DEF_UTILITY.Gage(this.m_HeroHP, this.m_HeroHPMax) * 0.95f;
       this.m_TextHeroHP.text = DEF_UTILITY.ShortString(this.m_HeroHP.ToString());
    }
 
@@ -839,8 +838,7 @@ public class page_field : MonoBehaviour {
          }
 
          // Gauges are scaled to 95% of the full fill. The same factor is used for the hero gauge.
-         float num = DEF_UTILITY.Gage(this.m_BossHP, this.m_BossHPMax) * 0.95f;
-         this.m_BossGage.fillAmount = num;
+         this.m_BossGage.fillAmount = DEF_UTILITY.Gage(this.m_BossHP, this.m_BossHPMax) * 0.95f;
          this.m_TextBossHP.text = DEF_UTILITY.ShortString(this.m_BossHP.ToString());
          // Banked attacks are consumed whether or not a boss fight is active.
          this.m_Count = 0;
@@ -893,8 +891,7 @@ public class page_field : MonoBehaviour {
                return;
 
             });
-            float num3 = DEF_UTILITY.Gage(this.m_HeroHP, this.m_HeroHPMax) * 0.95f;
-            this.m_HeroGage.fillAmount = num3;
+            this.m_HeroGage.fillAmount = DEF_UTILITY.Gage(this.m_HeroHP, this.m_HeroHPMax) * 0.95f;
             this.m_TextHeroHP.text = DEF_UTILITY.ShortString(this.m_HeroHP.ToString());
             // On defeat the boss state is cleared first, then the failure result is shown. This is
             // the reverse of the order used on victory.
