@@ -172,7 +172,7 @@ public class page_field : MonoBehaviour {
    public void OnClick_Upgrade_Critical_Rate() {
       // Clicks are ignored entirely once the critical rate level reaches its maximum, including
       // the touch sound.
-      if (DEF_UPGRADE.MAX_FIELD_LEVEL(DEF_UPGRADE.FIELD.CRITICAL_RATE) > DEF.UPGRADE_LEVEL_FIELD[2]) {
+      if (DEF_UPGRADE.MAX_FIELD_LEVEL(DEF_UPGRADE.FIELD.CRITICAL_RATE) > DEF.UPGRADE_LEVEL_FIELD[(int)DEF_UPGRADE.FIELD.CRITICAL_RATE]) {
          MySound.GetInstance().Play("touch");
          if (this.m_BossInfo.gameObject.activeSelf) {
             pop_alert.GetInstance().Open(DEF_Language.GetRealtime(DEF_Language.REALTIME.ALERT_WAIT_UPGRADE));
@@ -219,7 +219,7 @@ public class page_field : MonoBehaviour {
    public void Confirm_Upgrade_Speed() {
       // The max-level check is repeated at confirm time, so a confirm already open cannot push
       // speed past its cap.
-      if (DEF_UPGRADE.MAX_FIELD_LEVEL(DEF_UPGRADE.FIELD.SPEED) > DEF.UPGRADE_LEVEL_FIELD[3]) {
+      if (DEF_UPGRADE.MAX_FIELD_LEVEL(DEF_UPGRADE.FIELD.SPEED) > DEF.UPGRADE_LEVEL_FIELD[(int)DEF_UPGRADE.FIELD.SPEED]) {
          MySound.GetInstance().Play("touch");
          long nNeed = DEF_UPGRADE.NEED_COIN(DEF_UPGRADE.FIELD.SPEED);
          if (DEF_UPGRADE.UPGRADE(DEF_UPGRADE.FIELD.SPEED)) {
