@@ -880,7 +880,7 @@ public class page_field : MonoBehaviour {
             // and returns to 174 (74 + 100), so every attack ends at the same resting x.
             LeanTween.cancel(this.m_Monster.gameObject);
             this.m_TempVec = this.m_Monster.transform.localPosition;
-            this.m_TempVec.x = 174f;
+            this.m_TempVec.x = MONSTER_POSITION_X;
             this.m_Monster.transform.localPosition = this.m_TempVec;
             this.m_TempVec.x = 74f;
             LeanTween.moveLocal(this.m_Monster.gameObject, this.m_TempVec, 0.05f).setEaseOutBack().setOnComplete(() => {
@@ -1521,7 +1521,7 @@ public class page_field : MonoBehaviour {
    private float m_Frame;
    private float m_FrameMonster;
    /// <summary>
-   /// Resting x of the monster. DamageFromMonster uses the same value directly as a number.
+   /// Resting x of the monster.
    /// </summary>
    private const float MONSTER_POSITION_X = 174f;
    private float m_FrameRuby;
