@@ -28,7 +28,7 @@ public class DEF_MONSTER
 		{
 			// Multiply before dividing so the fraction isn't lost to truncation on small values.
 			gHP *= new BigInteger(12);
-			gHP /= new BigInteger(IMAGE_COUNT);
+			gHP /= new BigInteger(10);
 		}
 		return gHP;
 	}
@@ -59,7 +59,7 @@ public class DEF_MONSTER
 	/// </summary>
 	public static int REWARD_RUBY(int nMonster)
 	{
-		int nRuby = IMAGE_COUNT + (nMonster * 2);
+		int nRuby = 10 + (nMonster * 2);
 		nRuby = (nRuby > 100) ? 100 : nRuby;
 		return nRuby;
 	}

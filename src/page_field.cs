@@ -368,7 +368,7 @@ public class page_field : MonoBehaviour {
       this.m_LevelMonsterInBoss.text = DEF_UTILITY.FORMAL_LEVEL(nMonster + 1);
       this.m_TextMonsterGold.text = DEF_UTILITY.GetMoneyText(DEF_MONSTER.REWARD_RUBY(nMonster));
       if (nBoss) {
-         this.m_ImageMonster.sprite = DEF_Sprite.gImageBoss[nMonster % 10];
+         this.m_ImageMonster.sprite = DEF_Sprite.gImageBoss[nMonster % DEF_MONSTER.IMAGE_COUNT];
          this.m_BossInfo.gameObject.SetActive(true);
          this.m_HeroInfo.gameObject.SetActive(true);
          this.m_RewardInfo.gameObject.SetActive(true);
@@ -401,7 +401,7 @@ public class page_field : MonoBehaviour {
          this.m_TextHeroHP.text = DEF_UTILITY.ShortString(this.m_HeroHP.ToString());
          this.DamageFromMonster();
       } else {
-         this.m_ImageMonster.sprite = DEF_Sprite.gImageMonster[nMonster % 10];
+         this.m_ImageMonster.sprite = DEF_Sprite.gImageMonster[nMonster % DEF_MONSTER.IMAGE_COUNT];
          this.m_ButtonWaff.gameObject.SetActive(true);
          this.m_ButtonWaffTutorialArrow.gameObject.SetActive(false);
          // The tutorial arrow on the boss button shows only for the first three monsters.

@@ -61,7 +61,7 @@ public class pop_battle_result : MonoBehaviour {
             // the index.
             this.m_NextMonsterLevel.text = DEF_UTILITY.FORMAL_LEVEL(DEF.MONSTER + 1);
             // Boss art repeats every 10 monsters.
-            this.m_ImageMonster.sprite = DEF_Sprite.gImageBoss[DEF.MONSTER % 10];
+            this.m_ImageMonster.sprite = DEF_Sprite.gImageBoss[DEF.MONSTER % DEF_MONSTER.IMAGE_COUNT];
 
             this.m_POPClear.gameObject.SetActive(true);
             this.m_POPClear.StartMotion();
