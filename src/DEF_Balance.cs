@@ -93,7 +93,7 @@ public class DEF_Balance
     /// </summary>
     public static BigInteger GET_SELL_PRICE(int nStartSword, int nGoCount)
     {
-        gTempBigInteger = (BASE_UP_SUCCESS_RATE + (nStartSword * (BASE_UP_SUCCESS_RATE * 2) + nGoCount));     //( 20 + (레벨 * 40  + 성공횟수 )  )
+        gTempBigInteger = (20 + (nStartSword * 40 + nGoCount));     //( 20 + (레벨 * 40  + 성공횟수 )  )
         gTempBigInteger += ((gTempBigInteger * GET_ABILITY_SELL_PRICE()) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Emblem.ABILITY_EMBLE_SWORD_GOLD(DEF.gEMBLEM_FOCUS)) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Ring.ABILITY_RING(DEF_Ring.RING.SWORD, false)) / 100);
@@ -118,7 +118,7 @@ public class DEF_Balance
     {            
         // Half of 20 + level*40, rounded down, e.g. level 3 gives 70. It then gets the fail bonus
         // upgrade's percentage and the same emblem and ring percentages as GET_SELL_PRICE.
-        gTempBigInteger = ((BASE_UP_SUCCESS_RATE + (nSword * (BASE_UP_SUCCESS_RATE * 2))) / 2);
+        gTempBigInteger = ((20 + (nSword * 40)) / 2);
         gTempBigInteger += ((gTempBigInteger * GET_ABILITY_FAIL_BONUS()) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Emblem.ABILITY_EMBLE_SWORD_GOLD(DEF.gEMBLEM_FOCUS)) / 100);
         gTempBigInteger += ((gTempBigInteger * DEF_Ring.ABILITY_RING(DEF_Ring.RING.SWORD, false)) / 100);
@@ -137,7 +137,7 @@ public class DEF_Balance
         
         int nValue = 1 * 10000;
 
-        if (nGoCount < BASE_UP_SUCCESS_RATE)
+        if (nGoCount < 20)
         {
             //하나당 5%상승
             nValue -= (nGoCount * 500);
@@ -213,7 +213,7 @@ public class DEF_Balance
     {
         if (nSword < 10)
         {
-            int nValue = BASE_UP_SUCCESS_RATE + (nSword * BASE_UP_SUCCESS_RATE);
+            int nValue = 20 + (nSword * 20);
             nValue = nValue > 200 ? 200 : nValue;
 
             return nValue;
@@ -240,13 +240,13 @@ public class DEF_Balance
     /// </summary>
     public static BigInteger STOP_MISSON_REWARD(int nLevel)
     {
-        int nValue = 100 + ((nLevel - 4) * BASE_UP_SUCCESS_RATE);
+        int nValue = 100 + ((nLevel - 4) * 20);
         nValue = nValue > 100 ? 100 : nValue;
 
         switch (nLevel)
         {
             case (0):
-                return BASE_UP_SUCCESS_RATE;
+                return 20;
             case (1):
                 return 40;
             case (2):
@@ -260,13 +260,13 @@ public class DEF_Balance
 
     public static BigInteger FAIL_MISSON_REWARD(int nLevel)
     {
-        int nValue = 100 + ((nLevel - 4) * BASE_UP_SUCCESS_RATE);
+        int nValue = 100 + ((nLevel - 4) * 20);
         nValue = nValue > 100 ? 100 : nValue;
 
         switch (nLevel)
         {
             case (0):
-                return BASE_UP_SUCCESS_RATE;
+                return 20;
             case (1):
                 return 40;
             case (2):
@@ -283,7 +283,7 @@ public class DEF_Balance
     /// </summary>
     public static int STOP_MISSON_MAX_COUT(int nLevel)
     {
-        int nValue = ((nLevel + 1) * (BASE_UP_SUCCESS_RATE));
+        int nValue = ((nLevel + 1) * 20);
         nValue = nValue > 100 ? 100 : nValue;
 
         return nValue;
@@ -291,7 +291,7 @@ public class DEF_Balance
 
     public static int FAIL_MISSON_MAX_COUT(int nLevel)
     {
-        int nValue = ((nLevel + 1) * (BASE_UP_SUCCESS_RATE));
+        int nValue = ((nLevel + 1) * 20);
         nValue = nValue > 100 ? 100 : nValue;
 
         return nValue;
