@@ -8,7 +8,7 @@ public class icon_gift_box : MonoBehaviour
 	int					m_Count;
 	string				m_Text;  
 	string				m_Number;
-	pop_gift_box.GIFT	m_Jewel; 
+	pop_gift_box.GIFT	m_Gift; 
 	
 	pop_gift_box		m_POPGiftBox;
 	
@@ -27,7 +27,7 @@ public class icon_gift_box : MonoBehaviour
 		gameObject.SetActive( true );
 		string[] fields 	= nPacket.Split('#');
 		m_Number		= fields[0];
-		m_Jewel			= ( pop_gift_box.GIFT )int.Parse( fields[1] );
+		m_Gift			= ( pop_gift_box.GIFT )int.Parse( fields[1] );
 		m_Count			= int.Parse( fields[2] );
 		m_Text			= fields[3];
 	
@@ -35,11 +35,11 @@ public class icon_gift_box : MonoBehaviour
 		m_IconCoin.gameObject.SetActive( false );
 		m_IconJewel.gameObject.SetActive( false );
 			
-		if( pop_gift_box.GIFT.JEWEL == m_Jewel )
+		if( pop_gift_box.GIFT.JEWEL == m_Gift )
 		{
 			m_IconJewel.gameObject.SetActive( true );
 		}
-		else if( pop_gift_box.GIFT.COIN == m_Jewel )
+		else if( pop_gift_box.GIFT.COIN == m_Gift )
 		{
 			m_IconCoin.gameObject.SetActive( true );
 		}
@@ -54,7 +54,7 @@ public class icon_gift_box : MonoBehaviour
 	public void OnClick_Get()
 	{
 		// The row hides itself after the claim is handed to the pop-up.
-		m_POPGiftBox.GetGift( m_Number , m_Count , m_Jewel );
+		m_POPGiftBox.GetGift( m_Number , m_Count , m_Gift );
 		gameObject.SetActive( false );	
 	}
 	/// <summary>

@@ -111,12 +111,12 @@ public class pop_gift_box : MonoBehaviour
 	/// nNumber is the server's gift id; nCount is the amount credited only after the server answers
 	/// OK.
 	/// </summary>
-	public void GetGift(string nNumber, int nCount, GIFT nJewel)
+	public void GetGift(string nNumber, int nCount, GIFT nGift)
 	{
-		StartCoroutine(CoroutineGetGift(nNumber, nCount, nJewel));
+		StartCoroutine(CoroutineGetGift(nNumber, nCount, nGift));
 	}
 
-	private IEnumerator CoroutineGetGift(string nNumber, int nCount, GIFT nJewel)
+	private IEnumerator CoroutineGetGift(string nNumber, int nCount, GIFT nGift)
 	{
 		m_POPError.gameObject.SetActive(false);
 		m_POPWait.gameObject.SetActive(true);
@@ -138,12 +138,12 @@ public class pop_gift_box : MonoBehaviour
 		else if (www.text.StartsWith("OK$") == true)
 		{
 			// 성공!!
-			if(nJewel == GIFT.JEWEL)
+			if(nGift == GIFT.JEWEL)
 			{
 				// 젬
 				DEF.USE_JEWEL(nCount);
 			}
-			else if(nJewel == GIFT.COIN)
+			else if(nGift == GIFT.COIN)
 			{
 				// 코인
 				DEF.USE_GOLD(nCount);
