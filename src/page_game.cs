@@ -325,7 +325,7 @@ public class page_game : MonoBehaviour
 		// 베스트 
 		tTemp = DEF.BEST_SWORD;
 		// The best gauge uses a scale of 101 levels, so best 50 fills about 0.495.
-		tTemp /= 101;
+		tTemp /= DEF_Balance.MAX_SWORD;
 		m_ImageGageBest.fillAmount = tTemp;
 	}
 
